@@ -1,0 +1,776 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using Zalrivio.Exchange;
+
+namespace Zalrivio.OptiMax
+{
+    /// <summary>
+    /// Read-only view over one constraint vector that yields only the constraints whose activity is
+    /// nonzero under the given tolerance. It shares the vector handle, so every walk moves that
+    /// vector's current position.
+    /// </summary>
+    public class VectorNonzeroConstraints : IEnumerable
+    {
+        //    ***     CONSTRUCTOR AND DESTRUCTOR     ***
+        //---------------------------------------------
+
+        nint _hVector;
+        Model _model;
+        nint _hModel;
+        double _zeroTol;
+        string _vectName;
+        string _collectName;
+
+        /// <summary>
+        /// zeroTol is captured at construction, so later changes to the owning vector's ZeroTol do
+        /// not affect an existing instance.
+        /// </summary>
+        public VectorNonzeroConstraints(nint hVector, Model model, double zeroTol)
+        {
+            _hVector = hVector;
+            _model = model;
+            _hModel = model.hModel;
+            _zeroTol = zeroTol;
+
+            _vectName = Mpllib.VectorGetName(_hVector);
+            // Built once for error messages, so a later rename of the vector is not reflected in
+            // them.
+            _collectName = string.Format("'{0}' constraint vector NonzeroConstraints", _vectName);
+        }
+
+
+        //   ***       PUBLIC PROPERTIES        ***
+        //--------------------------------------------
+
+        public int Count => Mpllib.ConVectorGetNonzeroCountTol(_hVector, _zeroTol);
+
+
+        //   ***          INDEXERS          ***
+        //---------------------------
+
+        // by user-visible index:
+        public Constraint this[int conNumber]
+        {
+            get
+            {
+
+                // j counts nonzero constraints only, so conNumber is 1-based among nonzeros, not
+                // among all vector elements. For example, if the activities are 0, 5, 0 and 2,
+                // then index 2 returns the fourth element.
+                int j = 0;
+                for (bool bValid = Mpllib.VectorMoveFirstPos(_hVector); bValid; bValid = Mpllib.VectorMoveNextPos(_hVector))
+                {
+                    var i = Mpllib.ConVectorGetConstraintNr(_hVector);
+                    var dValue = Mpllib.ConstraintGetActivity(_hModel, i);
+                    if (Mpllib.ValueIsNonzeroTol(dValue, _zeroTol))
+                    {
+                        ++j;
+                        if (j == conNumber)
+                            return new Constraint(i, _model);
+                    }
+                }
+
+                // When no match is found, j holds the total nonzero count, so the reported valid
+                // range is 1..j. If the vector has no nonzeros, the range becomes 1..0.
+                Utils._invalidCollectIndexIntRange(conNumber, _collectName, 1, j);
+                
+                // Reached only if the range helper does not throw.
+                return null;
+            }
+        }
+
+        public Constraint this[string conName]
+        {
+            get
+            {
+                for (bool b = Mpllib.VectorMoveFirstPos(_hVector); b; b = Mpllib.VectorMoveNextPos(_hVector))
+                {
+                    var conNr = Mpllib.ConVectorGetConstraintNr(_hVector);
+                    if (conName == Mpllib.ConstraintGetName(_hModel, conNr))
+                    {
+                        // We found a match on a constraint name, return it only if it's nonzero-valued:
+                        var dValue = Mpllib.ConstraintGetActivity(_hModel, conNr);
+                        if (Mpllib.ValueIsNonzeroTol(dValue, _zeroTol))
+                            return new Constraint(conNr, _model);
+
+                        // Only the first constraint with a matching name is checked. A zero-valued
+                        // match ends the search and is reported as not found, instead of looking
+                        // further.
+                        break;
+                    }
+                }
+
+                Utils._invalidCollectIndexStrName(conName, _collectName, "nonzero constraint");
+                
+                return null;
+            }
+        }
+
+
+        //   ***           ENUMERATORS           ***
+        //-------------------------------------------
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            for (bool b = Mpllib.VectorMoveFirstPos(_hVector); b; b = Mpllib.VectorMoveNextPos(_hVector))
+            {
+                var cNr = Mpllib.ConVectorGetConstraintNr(_hVector);
+                var dValue = Mpllib.ConstraintGetActivity(_hModel, cNr);
+                if (Mpllib.ValueIsNonzeroTol(dValue, _zeroTol))
+                    yield return new Constraint(cNr, _model);
+            }
+        }
+
+
+        //   ***          TO-STRING METHOD         ***
+        //------------------------------------------
+
+        public override string ToString()
+        {
+            // The empty case is decided by the engine's tolerance count, while the loop below
+            // filters by activity. The two must agree, or the Substring below would see an empty
+            // builder.
+            if (Count == 0)
+                return "No Nonzero Constraints defined";
+
+            StringBuilder sb = new StringBuilder();
+
+            foreach (Constraint con in this)
+            {
+                sb.Append(con.ToString() + "\r\n");
+            }
+
+            // Drops the trailing "\r\n" appended after the last item.
+            return sb.ToString(0, sb.Length - 2);
+        }
+
+    }
+
+    /// <summary>
+    /// Base wrapper over an engine vector. Only LanguageType.MPL reads live values from the engine,
+    /// while other languages fall back to the locally stored name and declaration.
+    /// </summary>
+    public class Vector
+    {
+        //   ***     CONSTRUCTOR AND DESTRUCTOR     ***
+        //---------------------------------------------
+
+        protected int _vectorNr;
+        protected Model _model;
+        protected nint _hModel = IntPtr.Zero;
+        protected double _zeroTol;
+
+        protected VectorSubscripts _subscripts = null;
+
+        /// <summary>
+        /// Stays zero here. Derived classes must assign the real handle, or the handle-based
+        /// members pass zero to the engine.
+        /// </summary>
+        protected nint _hVector = IntPtr.Zero;
+
+        protected LanguageType _lang;
+        protected string _name;
+        protected string _declaration;
+
+
+        public Vector(int vectorNr, Model model)
+        {
+            _vectorNr = vectorNr;
+            _model = model;
+            _hModel = model.hModel;
+
+            _zeroTol = model.ZeroTol;
+
+            _lang = model.lang;
+            _subscripts = null;
+
+        }
+
+        public Vector(string name, string declaration, int vectorNr, Model model) : this(vectorNr, model)
+        {
+            _name = name;
+            _declaration = declaration;
+        }
+
+        ~Vector() { }
+        //    ***        METHODS AND PROPERTIES         ***
+        //--------------------------------------------
+
+        public VectorDomains Domains => new VectorDomains(_hVector, _model);
+
+        public nint hVector => _hVector;
+
+        public VectorSubscripts Subscripts
+        {
+            get
+            {
+                // Created lazily on first access and cached. It therefore keeps whatever _hVector
+                // was at that time.
+                if (_subscripts == null)
+                    _subscripts = new VectorSubscripts(_hVector, _model);
+
+                return _subscripts;
+            }
+        }
+
+
+        // Abbreviation of Subscripts
+        public VectorSubscripts Subscr => Subscripts;
+
+        /// <summary>
+        /// Non-MPL vectors always report 0 elements.
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                switch (_lang)
+                {
+                    case LanguageType.MPL: return Mpllib.VectorGetElementCount(_hVector);
+                }
+
+                return 0;
+            }
+        }
+
+        public int Position
+        {
+            get
+            {
+                if (_lang == LanguageType.MPL)
+                    return Mpllib.VectorGetPosition(_hVector);
+
+                return 0;
+            }
+            set
+            {
+                if (_lang == LanguageType.MPL)
+                    Mpllib.VectorSetPosition(_hVector, value);
+            }
+        }
+
+        public double ZeroTol
+        {
+            get => _zeroTol;
+            set => _zeroTol = value;
+        }
+
+        public string Declaration
+        {
+            get
+            {
+                switch (_lang)
+                {
+                    case LanguageType.MPL: return Mpllib.VectorGetDeclaration(_hVector);
+                }
+                    
+                return _declaration;
+            }
+            set
+            {
+                switch (_lang)
+                {
+                    // For MPL the setter is ignored, and the getter keeps returning the engine's
+                    // declaration.
+                    case LanguageType.MPL: /* NOTE: NO WAY TO SET VALUE FOR MPL */ break;
+                    default: _declaration = value; break;
+                }
+            }
+        }
+
+        public string Name
+        {
+            get
+            {
+                switch (_lang)
+                {
+                    case LanguageType.MPL: return Mpllib.VectorGetName(_hVector);
+                    default: return _name;
+                }
+            }
+
+            set
+            {
+                switch (_lang)
+                {
+                    // For MPL the assignment is silently ignored.
+                    case LanguageType.MPL: break;
+                    default: _name = value; break;
+                }
+            }
+        }
+
+
+        public int VectorNr => _vectorNr;
+
+
+        private LanguageType lang => _lang;
+        private Model Model => _model;
+
+        public override string ToString()
+        {
+            return Declaration;
+        }
+
+        // Positions the vector by subscript values given as int, long or string
+        public bool this[params object[] args]
+        {
+            get
+            {
+                var cnt = args.Length;
+                var total = Mpllib.VectorGetSubscriptCount(_hVector);
+
+                // All subscripts must be supplied. A partial or extra list returns false without
+                // moving the position.
+                if (cnt != total) return false;
+
+                int nSubscrNr,nSubscrVal,domIndex;
+                for (int i = 0; i < cnt; i++)
+                {
+                    // Domains are 1-based in the engine, so argument i maps to domain i + 1.
+                    domIndex = Mpllib.VectorDomainGetIndexNr(_hVector, i + 1);
+
+                    if (args[i] is int || args[i] is long)
+                    {
+                        // A long is narrowed with Convert.ToInt32, which throws OverflowException
+                        // outside the int range instead of returning false.
+                        nSubscrVal = Mpllib.IndexGetSubscrValByIntValue(_hModel, domIndex, Convert.ToInt32(args[i]));
+                        // Results below -99999900 are treated as the engine's "not found" marker.
+                        if (nSubscrVal < -99999900) return false;
+                    }
+                    else if (args[i] is string)
+                    {
+                        nSubscrVal = Mpllib.IndexGetSubscrValByNameValue(_hModel, domIndex, (string)args[i]);
+                        if (nSubscrVal < -99999900) return false;
+
+                    }else
+                    {
+                        return false;
+                    }
+
+                    nSubscrNr = Mpllib.IndexGetSubscrNrBySubscrVal(_hModel, domIndex, nSubscrVal);//slice number by subscr value
+                    
+                    if (nSubscrNr < -99999900) return false;
+
+                    // Both the value and the slice number are stored before moving. A failed
+                    // argument partway through leaves the earlier subscripts already set.
+                    Mpllib.VectorSetSubscrVal(_hVector, i + 1, nSubscrVal);
+                    Mpllib.VectorSetSubscrNr(_hVector, i + 1, nSubscrNr);
+
+                }
+
+                // The position moves only after every subscript has been set. The result tells
+                // whether that combination exists.
+                var b = Mpllib.VectorMoveSubscrPos(_hVector);
+
+                return b;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Handle-owning constraint vector. The handle is freed both by Clear and by the finalizer.
+    /// </summary>
+    public class ConstraintVector : Vector, IEnumerable
+    {
+        //   ***     CONSTRUCTOR AND DESTRUCTOR     ***
+        //---------------------------------------------
+        public ConstraintVector(int vectorNr, Model model) : base(vectorNr, model)
+        {
+            if (_lang == LanguageType.MPL)
+                _hVector = Mpllib.ConVectorGetHandle(_hModel, _vectorNr);
+            else
+                _hVector = IntPtr.Zero;
+        }
+
+        public ConstraintVector(int vectorNr, Model model, string name, string declaration)
+            : this(vectorNr, model)
+        {
+            _name = name;
+            _declaration = declaration;
+        }
+
+        /// <summary>
+        /// Runs on the finalizer thread. After Clear, this passes a zero handle to the engine.
+        /// </summary>
+        ~ConstraintVector()
+        {
+            Mpllib.ConVectorFreeHandle(_hVector);
+            _hVector = IntPtr.Zero;
+        }
+
+        //    ***        PROPERTIES         ***
+        //--------------------------------------------
+
+        public VectorConstraints Constraints => new VectorConstraints(_hVector, _model);
+
+        /// <summary>
+        /// Nonzeros and NonzeroConstraints each return a fresh view that uses the vector's current
+        /// ZeroTol.
+        /// </summary>
+        public VectorNonzeroConstraints NonzeroConstraints => new VectorNonzeroConstraints(_hVector, _model, _zeroTol);
+
+        public VectorNonzeroConstraints Nonzeros => new VectorNonzeroConstraints(_hVector, _model, _zeroTol);
+
+        /// <summary>
+        /// These members hide the base versions with new, not override. The result therefore
+        /// depends on the static type: through a Vector reference, Count and Name go through the
+        /// language switch.
+        /// </summary>
+        public int Count => Mpllib.VectorGetElementCount(_hVector);
+
+        public string Declaration => Mpllib.VectorGetDeclaration(_hVector);
+
+        public double LowerBound
+        {
+            set => Mpllib.ConVectorSetLowerBound(_hVector, value);
+        }
+
+        public string Name => Mpllib.VectorGetName(_hVector);
+
+        /// <summary>
+        /// Unlike VectorNonzeroConstraints.Count, this count takes no tolerance argument.
+        /// </summary>
+        public int NonzeroCount => Mpllib.ConVectorGetNonzeroCount(_hVector);
+
+        public double RangeValue
+        {
+            set
+            {
+                Mpllib.ConVectorSetRangeValue(_hVector, value);
+            }
+        }
+
+        public double RHSValue
+        {
+            set => Mpllib.ConVectorSetRHSValue(_hVector, value);
+        }
+
+        public int StageNr
+        {
+            set => Mpllib.ConVectorSetStageNr(_hVector, value);
+        }
+
+        /// <summary>
+        /// Sets element constraints to constraint type.
+        /// </summary>
+        public ConstraintType Type
+        {
+            set
+            {
+                // Applies the type to every valid element, one at a time. The enumeration skips
+                // constraint numbers below 1.
+                foreach (Constraint con in this)
+                {
+                    con.Type = value;
+                }
+            }
+        }
+
+        public double UpperBound
+        {
+            set => Mpllib.ConVectorSetUpperBound(_hVector, value);
+        }
+
+        public void Clear()
+        {
+            // Afterwards every handle-based member, including views created earlier, works on a
+            // freed or zero handle.
+            Mpllib.ConVectorFreeHandle(_hVector);
+            _hVector = IntPtr.Zero;
+        }
+
+        public Constraint this[params object[] args]
+        {
+            get
+            {
+                //inherit vector
+                var isOK = base[args];
+                if (!isOK)
+                    throw new VectorNotValidPosException("Constraint", this.Name, args.ToString());
+
+                var conNr = Mpllib.ConVectorGetConstraintNr(_hVector);
+
+                // A valid position can still have no constraint behind it. Numbers below 1 are
+                // treated as empty.
+                if (conNr < 1)
+                    throw new VectorNotValidPosException("Constraint", this.Name, args.ToString());
+
+                return new Constraint(conNr, _model);
+            }
+        }
+        //   ***           ENUMERATORS           ***
+        //-------------------------------------------
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            for (bool bValid = Mpllib.VectorMoveFirstPos(_hVector); bValid; bValid = Mpllib.VectorMoveNextPos(_hVector))
+            {
+                int nVectorConNr;
+                nVectorConNr = Mpllib.ConVectorGetConstraintNr(_hVector);
+                if (nVectorConNr < 1) continue;
+                yield return new Constraint(nVectorConNr, _model);
+            }
+        }
+
+        //   ***          TO-STRING METHOD         ***
+        //------------------------------------------
+
+        public override string ToString()
+        {
+            if (Count == 0) return "No Constraint Elements defined";
+
+            StringBuilder sb = new StringBuilder();
+
+            sb.Append(Declaration + "\r\n");
+            // After a solve, only nonzero constraints are listed. Before a solve, all elements are
+            // listed.
+            if (_model.Solution.IsAvailable)
+            {
+                foreach (Constraint con in this.Nonzeros)
+                {
+                    sb.Append(con.ToString() + "\r\n");
+                }
+            }
+            else
+            {
+                foreach (Constraint con in this)
+                {
+                    sb.Append(con.ToString() + "\r\n");
+                }
+            }
+
+            return sb.ToString(0, sb.Length - 2);
+        }
+
+    }
+
+    /// <summary>
+    /// Collection of constraint vectors. For MPL it queries the engine each time. Other languages
+    /// keep an in-memory list that is 1-based from the outside.
+    /// </summary>
+    public class ConstraintVectors : IEnumerable
+    {
+
+        //   ***       VARIABLES          ***
+        //------------------------------------------
+
+        //fields
+        Model _model;
+        nint _hModel;
+        LanguageType _lang;
+
+        List<ConstraintVector> _list;           //vectors for loaded model
+
+        //   ***     CONSTRUCTOR AND DESTRUCTOR     ***
+        //---------------------------------------------
+
+        public ConstraintVectors(Model model)
+        {
+            _model = model;
+            _hModel = model.hModel;
+            _lang = model.lang;
+
+            // _list exists only for non-MPL models. Every default branch relies on it being
+            // non-null.
+            if (_lang != LanguageType.MPL)
+                _list = new List<ConstraintVector>();
+
+        }
+
+        //    ***        METHODS AND PROPERTIES         ***
+        //--------------------------------------------
+
+        public int Count
+        {
+            get
+            {
+                switch (_lang)
+                {
+                    case LanguageType.MPL: return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.SYMTYPE_CON_VECTOR);
+                    default: return _list.Count;
+                }
+            }
+
+        }
+
+        private string getVectorName(string vectDecl)
+        {
+            // The name is the text before the first "[", or the whole declaration if there is
+            // none. For example, "cap[i]" gives "cap".
+            var len = vectDecl.IndexOf("[");
+
+            var res = len < 0 ? vectDecl : vectDecl.Substring(0, len);
+
+            return res;
+        }
+
+        private string _getConAttrArg(string conAttr)
+        {
+            return conAttr.Length <= 0 ? "" : ", conAttr='" + conAttr + "'";
+        }
+
+        private string _getConExprArg(string conExpr)
+        {
+            // Long expressions are shortened to 40 characters plus "..." for the error text. This
+            // needs a non-null conExpr, even when conAttr is empty.
+            return  ", conExpr='" + (conExpr.Length <= 40 ? conExpr : conExpr.Substring(0,40)+"...") + "'";
+        }
+
+        public ConstraintVector Add(string conDecl, string conExpr, string conAttr)
+        {
+            switch (_lang)
+            {
+                case LanguageType.MPL:
+                    int vectorNr = Mpllib.ModelAddConstraintVectorEx(_hModel, conDecl, conExpr, conAttr);
+                    // The engine returns 0 on failure. Error reporting is left to the model, and
+                    // the caller receives null.
+                    if (vectorNr == 0)
+                    {
+                        string sCall = "ConstraintVectors.Add('" + conDecl + "'" + _getConExprArg(conExpr) + _getConAttrArg(conAttr) + ")";
+                        _model._handleModelAddError(sCall);
+                        return null;
+                    }
+                    
+                    return new ConstraintVector(vectorNr, _model);
+                    
+                default:
+                    var name = getVectorName(conDecl);
+                    // The local vector number is its 1-based position after appending. It stays
+                    // valid only while nothing is removed.
+                    var nRealCount = Count + 1;
+                    var vector = new ConstraintVector(nRealCount, _model, name, conDecl);
+                    _list.Add(vector);
+                    return vector;
+            }
+        }
+
+        public ConstraintVector Add(string conDecl, string conExpr)
+        {
+            return Add(conDecl,conExpr,"");
+        }
+
+        public ConstraintVector Add(string conDecl)
+        {
+            return Add(conDecl, "","");
+        }
+
+        public int Locate(string conVectName)
+        {
+            switch (_lang)
+            {
+                case LanguageType.MPL:
+                    var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conVectName, (int)SymbolType.SYMTYPE_CON_VECTOR);
+                    return nTypeNr <= 0 ? 0 : nTypeNr;
+                    
+                default:
+                    for (int x = 0; x < Count; x++)
+                    {
+                        // Names are compared case-insensitively with ToUpper. The return value is
+                        // 1-based, and 0 means not found.
+                        if (this._list[x].Name.ToUpper() == conVectName.ToUpper()) return x + 1;
+                    }
+                    return 0;
+            }
+        }
+
+        // By vector index
+        public ConstraintVector this[int conVectNumber]
+        {
+            get
+            {
+
+                Utils._validateCollectIndexIntRange(conVectNumber, "ConstraintVectors", 1, Count);
+                
+                switch (_lang)
+                {
+                    case LanguageType.MPL: return new ConstraintVector(conVectNumber, _model);
+                    // custom language:
+                    default: return _list[conVectNumber - 1];
+                }
+                
+            }
+        }
+
+        // By vector name
+
+        public ConstraintVector this[string conVectName]
+        {
+            
+            get
+            {
+                switch (_lang)
+                {
+                    case LanguageType.MPL:
+                        var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conVectName, (int)SymbolType.SYMTYPE_CON_VECTOR);
+                        Utils._validateCollectIndexStrName(conVectName, "ConstraintVectors", "constraint vector", nTypeNr > 0);
+                        return new ConstraintVector(nTypeNr, _model);
+
+                    default:
+                        for (int x = 0; x < Count; x++)
+                        {
+                            if (this._list[x].Name.ToUpper() == conVectName.ToUpper()) return this._list[x];
+                        }
+                        // Unlike the MPL branch, a missing name returns null instead of going
+                        // through name validation.
+                        return null;
+                }
+            }
+        }
+
+        //   ***           ENUMERATORS           ***
+        //-------------------------------------------
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            switch (_lang)
+            {
+                case LanguageType.MPL:
+                    // Loops Count times, chaining each symbol number into the next call. A
+                    // non-positive result skips that step, and the next call then starts again
+                    // from zero or below.
+                    for (int i = 0, x = 0, cnt = Count; i < cnt; i++)
+                    {
+                        x = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.SYMTYPE_CON_VECTOR, x);
+                        if (x <= 0) continue;
+
+                        // Converts the symbol table number into the per-type vector number that
+                        // ConstraintVector expects.
+                        int n = Mpllib.SymbolGetTableTypeNr(_hModel, x);
+                        yield return new ConstraintVector(n, _model);
+                    }
+                    break;
+                default:
+                    // Count is re-read on every step, so items added during enumeration are also
+                    // visited.
+                    for (int i = 0; i < Count; i++)
+                    {
+                        yield return _list[i];
+                    }
+                    break;
+            }
+        }
+
+
+        //   ***          TO-STRING METHOD         ***
+        //------------------------------------------
+
+        public override string ToString()
+        {
+            if (Count == 0) return "No Constraint Vectors defined";
+
+            StringBuilder sb = new StringBuilder();
+
+            foreach (ConstraintVector cv in this)
+            {
+                sb.Append(cv.Declaration + "\r\n");
+            }
+
+            return sb.ToString(0, sb.Length - 2);
+        }
+
+    }
+
+}

@@ -1,0 +1,429 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using Zalrivio.Exchange;
+
+namespace Zalrivio.OptiMax
+{
+	#region DataConstants
+
+	/// <summary>
+	/// Allows access to a data constant belonging to a model.
+	/// </summary>
+	public class DataConstant
+	{
+        //    ***     CONSTRUCTOR AND DESTRUCTOR     ***
+        //---------------------------------------------
+
+        //MEMBERS
+        int _constNr;
+        Model _model;
+        nint _hModel;
+
+        public DataConstant(int constNr, Model model)
+        {
+            _constNr = constNr;
+            _model = model;
+            _hModel = model.hModel;
+        }
+
+        //    ***        METHODS AND PROPERTIES         ***
+        //--------------------------------------------
+
+        public int ConstNr => _constNr;
+
+        public string Name => Mpllib.DataConstantGetName(_hModel, _constNr);
+
+        public double Value
+        {
+            get => Mpllib.DataConstantGetValue(_hModel, _constNr);
+            set => Mpllib.DataConstantSetValue(_hModel, _constNr, value);
+        }
+
+        public override string ToString()
+        {
+            return Name + " = " + Value.ToString();
+        }
+
+    }
+
+    /// <summary>
+    /// Collection of a model's numeric data constants, with 1-based numbers assigned by the engine.
+    /// </summary>
+    public class DataConstants : IEnumerable
+    {
+
+        //    ***        VARIABLES         ***
+        //-------------------------------------------
+
+        //fields
+        Model _model;
+        nint _hModel;
+        List<DataConstant> _list;
+
+        //    ***     CONSTRUCTOR AND DESTRUCTOR     ***
+        //---------------------------------------------
+        public DataConstants(Model model)
+        {
+            _model = model;
+            _hModel = model.hModel;
+
+            // For non-MPL models, only Add(string) writes to this list. Count, the indexers and
+            // enumeration still query the engine.
+            if (model.lang != LanguageType.MPL)
+                _list = new List<DataConstant>();
+
+        }
+
+        //    ***        METHODS AND PROPERTIES         ***
+        //--------------------------------------------
+
+        public int Count => Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.SYMTYPE_DATA_CONST);
+
+        private string _getDataAttrArg(string dataAttr)
+        {
+            return dataAttr.Length <= 0 ? "" : ", dataAttr='" + dataAttr + "'";
+        }
+
+        private string _getDataExprArg(string dataExpr)
+        {
+            return ", dataExpr='" + (dataExpr.Length <= 40 ? dataExpr : dataExpr.Substring(0, 40) + "...") + "'";
+        }
+
+
+        public DataConstant Add(string dataName, double dataValue)
+        {
+            switch (_model.lang)
+            {
+                case LanguageType.MPL:
+                    int nAddedDataConstants = Mpllib.ModelAddDataConstant(_hModel, dataName, dataValue);
+                    // 0 from the engine means the add failed. A nonzero result is used directly as
+                    // the constant's number.
+                    if (nAddedDataConstants == 0)
+                    {
+                        string sCall = "DataConstants.Add('" + dataName + "', value=" + dataValue + ")";
+                        _model._handleModelAddError(sCall, "Could not add Data Constant");
+                        return null;
+                    }
+                    
+                    return new DataConstant(nAddedDataConstants, _model);
+                    
+                default: return null;
+            }
+        }
+
+        public DataConstant Add(string dataName, int dataValue)
+        {
+            return this.Add(dataName, Convert.ToDouble(dataValue));
+        }
+
+        public DataConstant Add(string dataName)
+        {
+            switch (_model.lang)
+            {
+                case LanguageType.MPL:
+                    return this.Add(dataName, 0d);
+                default:
+                    // Every non-MPL constant gets the number 1, so all of them refer to the same
+                    // engine slot.
+                    var sym = new DataConstant(1, _model);
+                    _list.Add(sym);
+                    return sym;
+            }
+        }
+        public DataConstant Add(string dataName, string dataExpr, string dataAttr)
+        {
+            switch (_model.lang)
+            {
+                case LanguageType.MPL:
+                    int nAddedDataConstants = Mpllib.ModelAddDataConstantEx(_hModel, dataName, dataExpr, dataAttr);
+                    if (nAddedDataConstants == 0)
+                    {
+                        string sCall = "DataConstants.Add('" + dataName +"'" +_getDataExprArg(dataExpr) +_getDataAttrArg(dataAttr)+ ")";
+                        _model._handleModelAddError(sCall);
+                        return null;
+                    }
+                    return new DataConstant(nAddedDataConstants, _model);
+                    
+                default: return null;
+            }
+        }
+        public DataConstant Add(string dataName, string dataExpr)
+        {
+            return this.Add(dataName, dataExpr, "");
+        }
+
+        public int Locate(string dataName)
+        {
+            var n = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.SYMTYPE_DATA_CONST);
+            // Engine results of zero or below are normalised to 0, meaning not found.
+            return n <= 0 ? 0 : n;
+        }
+
+        // By element number:
+        public DataConstant this[int dataNumber]
+        {
+            get
+            {
+                Utils._validateCollectIndexIntRange(dataNumber, "DataConstants", 1, Count);
+                return new DataConstant(dataNumber, _model);
+            }
+        }
+        // By element name:
+        public DataConstant this[string dataName]
+        {
+            get
+            {
+                var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.SYMTYPE_DATA_CONST);
+                // Validation runs before construction, so a DataConstant is never built with
+                // number 0 here, unless the helper returns without throwing.
+                Utils._validateCollectIndexStrName(dataName, "DataConstants", "data constant", nTypeNr > 0);
+                return new DataConstant(nTypeNr, _model);
+            }
+        }
+
+        //   ***           ENUMERATORS           ***
+        //-------------------------------------------
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            // Assumes the constant numbers run contiguously from 1 to Count.
+            for (int i = 0; i < Count; i++)  
+                yield return new DataConstant(i + 1, _model);
+        }
+
+
+        //   ***          TO-STRING METHOD         ***
+        //------------------------------------------
+
+        public override string ToString()
+        {
+            if (Count == 0) return "No Data Constants defined";
+
+            StringBuilder sb = new StringBuilder();
+
+            foreach (DataConstant dc in this)
+            {
+                sb.Append(dc.ToString() + "\r\n");
+            }
+
+            // The empty case returns early, so at least one "\r\n" exists to trim.
+            return sb.ToString(0, sb.Length - 2);
+        }
+    }
+
+    #endregion
+
+    #region DataStrings
+
+	/// <summary>
+	/// Allows access to a data string belonging to a model.
+	/// </summary>
+	public class DataString
+	{
+		//   ***     CONSTRUCTOR AND DESTRUCTOR     ***
+		//---------------------------------------------
+
+		//MEMBERS
+		int _stringNr;
+		Model _model;
+		nint _hModel;
+
+		public DataString(int stringNr, Model model)
+		{
+			this._stringNr = stringNr;
+			this._model = model;
+			this._hModel = model.hModel;
+		}
+
+
+		//    ***        METHODS AND PROPERTIES         ***
+		//--------------------------------------------
+
+
+		public int StringNr => _stringNr;
+
+        public string Name => Mpllib.DataStringGetName(_hModel, _stringNr);
+
+        /// <summary>
+        /// ValueStr and Value read and write the same engine value.
+        /// </summary>
+        public string ValueStr
+        {
+            get => Mpllib.DataStringGetValueStr(_hModel, _stringNr);
+            set => Mpllib.DataStringSetValueStr(_hModel, _stringNr, value);
+        }
+
+		public string Value                             
+        { 
+			get => Mpllib.DataStringGetValueStr(_hModel, _stringNr);
+			set
+            {
+                Mpllib.DataStringSetValueStr(_hModel, _stringNr, value);
+
+            }
+		}
+
+        public override string ToString()
+        {
+            return Name + " = '" + ValueStr.ToString() + "'";
+        }
+
+    }
+
+    /// <summary>
+    /// Collection of a model's text data values. It follows the same numbering and failure rules as
+    /// DataConstants.
+    /// </summary>
+    public class DataStrings : IEnumerable
+    {
+
+        //    ***        VARIABLES         ***
+        //-------------------------------------------
+
+        //fields
+        Model _model;
+        nint _hModel;
+        List<DataString> _list;
+
+        //    ***     CONSTRUCTOR AND DESTRUCTOR     ***
+        //---------------------------------------------
+        public DataStrings(Model model)
+        {
+            _model = model;
+            _hModel = model.hModel;
+
+            if (model.lang != LanguageType.MPL)
+                _list = new List<DataString>();
+
+        }
+
+
+        //    ***        METHODS AND PROPERTIES         ***
+        //--------------------------------------------
+
+
+        public int Count => Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.SYMTYPE_DATA_STR);
+
+        private string _getDataAttrArg(string dataAttr)
+        {
+            return dataAttr.Length <= 0 ? "" : ", dataAttr='" + dataAttr + "'";
+        }
+
+        private string _getDataExprArg(string dataExpr)
+        {
+            return ", dataExpr='" + (dataExpr.Length <= 40 ? dataExpr : dataExpr.Substring(0, 40) + "...") + "'";
+        }
+
+
+        public DataString Add(string dataName, string dataStr)
+        {
+            switch (_model.lang)
+            {
+                case LanguageType.MPL:
+                    int nAddedDataStrings = Mpllib.ModelAddDataString(_hModel, dataName, dataStr);
+                    if (nAddedDataStrings == 0)
+                    {
+                        // The string value is written without quotes, unlike the name.
+                        string sCall = "DataStrings.Add('" + dataName + "', string=" + dataStr + ")";
+                        _model._handleModelAddError(sCall, "Could not add Data String");
+                        return null;
+                    }
+                    return new DataString(nAddedDataStrings, _model);
+                    
+                default: return null;
+            }
+        }
+
+        public DataString Add(string dataName)
+        {
+            switch (_model.lang)
+            {
+                case LanguageType.MPL:
+                    return Add(dataName, "");
+                default:
+                    // As with DataConstants, every non-MPL entry is numbered 1.
+                    var sym = new DataString(1,_model);
+                    _list.Add(sym);
+                    return sym;
+            }
+        }
+
+        public DataString Add(string dataName, string dataExpr, string dataAttr)
+        {
+            switch (_model.lang)
+            {
+                case LanguageType.MPL:
+                    int nAddedDataStrings = Mpllib.ModelAddDataStringEx(_hModel, dataName, dataExpr, dataAttr);
+                    if (nAddedDataStrings == 0)
+                    {
+                        string sCall = "DataStrings.Add('" + dataName + "'"+ _getDataExprArg(dataExpr) + _getDataAttrArg(dataAttr) + ")";
+                        _model._handleModelAddError(sCall);
+                        return null;
+                    }
+                    return new DataString(nAddedDataStrings, _model);
+                    
+                default: return null;
+            }
+        }
+
+        public int Locate(string dataName)
+        {
+            var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.SYMTYPE_DATA_STR);
+            return nTypeNr <= 0 ? 0 : nTypeNr;
+        }
+
+        // By element number:
+        public DataString this[int dataNumber]
+        {
+            get
+            {
+                Utils._validateCollectIndexIntRange(dataNumber, "DataStrings", 1, Count);
+                return new DataString(dataNumber, _model);
+            }
+        }
+        // By element name:
+        public DataString this[string dataName]
+        {
+            get
+            {
+                var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.SYMTYPE_DATA_STR);
+
+                Utils._validateCollectIndexStrName(dataName, "DataStrings", "data string", nTypeNr > 0);
+
+                return new DataString(nTypeNr, _model);
+            }
+        }
+
+        //   ***           ENUMERATORS           ***
+        //-------------------------------------------
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            // Assumes the string numbers run contiguously from 1 to Count.
+            for (int i = 0; i < Count; i++) 
+                yield return new DataString(i + 1, _model);
+        }
+
+        //   ***          TO-STRING METHOD         ***
+        //------------------------------------------
+        public override string ToString()
+        {
+            if (Count == 0) return "No Data Strings defined";
+
+            StringBuilder sb = new StringBuilder();
+
+            foreach (DataString ds in this)
+            {
+                sb.Append(ds.ToString() + "\r\n");
+            }
+
+            return sb.ToString(0, sb.Length - 2);
+
+        }
+
+    }
+    #endregion
+
+}
