@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using Zalrivio.Exchange;
 
 namespace Zalrivio.OptiMax
 {
@@ -589,7 +588,7 @@ namespace Zalrivio.OptiMax
             {
                 switch (_lang)
                 {
-                    case LanguageType.MPL: return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.SYMTYPE_CON_VECTOR);
+                    case LanguageType.MPL: return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.ConVect);
                     default: return _list.Count;
                 }
             }
@@ -662,7 +661,7 @@ namespace Zalrivio.OptiMax
             switch (_lang)
             {
                 case LanguageType.MPL:
-                    var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conVectName, (int)SymbolType.SYMTYPE_CON_VECTOR);
+                    var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conVectName, (int)SymbolType.ConVect);
                     return nTypeNr <= 0 ? 0 : nTypeNr;
                     
                 default:
@@ -704,7 +703,7 @@ namespace Zalrivio.OptiMax
                 switch (_lang)
                 {
                     case LanguageType.MPL:
-                        var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conVectName, (int)SymbolType.SYMTYPE_CON_VECTOR);
+                        var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conVectName, (int)SymbolType.ConVect);
                         Utils._validateCollectIndexStrName(conVectName, "ConstraintVectors", "constraint vector", nTypeNr > 0);
                         return new ConstraintVector(nTypeNr, _model);
 
@@ -733,7 +732,7 @@ namespace Zalrivio.OptiMax
                     // from zero or below.
                     for (int i = 0, x = 0, cnt = Count; i < cnt; i++)
                     {
-                        x = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.SYMTYPE_CON_VECTOR, x);
+                        x = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.ConVect, x);
                         if (x <= 0) continue;
 
                         // Converts the symbol table number into the per-type vector number that

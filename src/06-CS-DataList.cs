@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using Zalrivio.Exchange;
 
 namespace Zalrivio.OptiMax
 {
@@ -79,7 +78,7 @@ namespace Zalrivio.OptiMax
         //    ***        METHODS AND PROPERTIES         ***
         //--------------------------------------------
 
-        public int Count => Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.SYMTYPE_DATA_CONST);
+        public int Count => Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.DataConst);
 
         private string _getDataAttrArg(string dataAttr)
         {
@@ -156,7 +155,7 @@ namespace Zalrivio.OptiMax
 
         public int Locate(string dataName)
         {
-            var n = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.SYMTYPE_DATA_CONST);
+            var n = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.DataConst);
             // Engine results of zero or below are normalised to 0, meaning not found.
             return n <= 0 ? 0 : n;
         }
@@ -175,7 +174,7 @@ namespace Zalrivio.OptiMax
         {
             get
             {
-                var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.SYMTYPE_DATA_CONST);
+                var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.DataConst);
                 // Validation runs before construction, so a DataConstant is never built with
                 // number 0 here, unless the helper returns without throwing.
                 Utils._validateCollectIndexStrName(dataName, "DataConstants", "data constant", nTypeNr > 0);
@@ -304,7 +303,7 @@ namespace Zalrivio.OptiMax
         //--------------------------------------------
 
 
-        public int Count => Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.SYMTYPE_DATA_STR);
+        public int Count => Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.DataString);
 
         private string _getDataAttrArg(string dataAttr)
         {
@@ -370,7 +369,7 @@ namespace Zalrivio.OptiMax
 
         public int Locate(string dataName)
         {
-            var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.SYMTYPE_DATA_STR);
+            var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.DataString);
             return nTypeNr <= 0 ? 0 : nTypeNr;
         }
 
@@ -388,7 +387,7 @@ namespace Zalrivio.OptiMax
         {
             get
             {
-                var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.SYMTYPE_DATA_STR);
+                var nTypeNr = Mpllib.ModelGetTypeNrBySymbolNameType(_model.hModel, dataName, (int)SymbolType.DataString);
 
                 Utils._validateCollectIndexStrName(dataName, "DataStrings", "data string", nTypeNr > 0);
 

@@ -123,7 +123,7 @@ namespace Zalrivio.OptiMax
         {
             // The symbol table is tried first, then a plain name search. The method returns 0 when
             // neither finds the name, so callers can test for 0.
-            var tableNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.Constraint);
+            var tableNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.PlainCon);
             if (tableNr <= 0) tableNr = Mpllib.ConstraintLocateName(_hModel, conName);
             if (tableNr <= 0) return 0;
 
@@ -152,7 +152,7 @@ namespace Zalrivio.OptiMax
         {
             get
             {
-                var conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.Constraint);
+                var conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.PlainCon);
                 // Falls back to a name search when the symbol lookup finds nothing. The validator
                 // then reports a name not found by either.
                 if(conNr <= 0) conNr = Mpllib.ConstraintLocateName(_hModel, conName);

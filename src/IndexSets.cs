@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Zalrivio;
-using Zalrivio.Mpl;
 
 namespace Zalrivio.OptiMax
 {
@@ -45,7 +44,7 @@ namespace Zalrivio.OptiMax
         // just through this collection.
         switch (_lang) {
         case LanguageType.MPL:
-          return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolNameType.Index); 
+          return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.IndexSet); 
         default:
           return _list.Count; 
         }
@@ -553,7 +552,7 @@ namespace Zalrivio.OptiMax
       switch (_lang)
       {
       case LanguageType.MPL: 
-        hIndexSet = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, indexName, (int)SymbolNameType.Index);
+        hIndexSet = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, indexName, (int)SymbolType.IndexSet);
         if (hIndexSet <= 0)
           return 0;
         return hIndexSet;
@@ -591,7 +590,7 @@ namespace Zalrivio.OptiMax
       {
         switch (_lang){
         case LanguageType.MPL: 
-          int indexNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, indexName, (int)SymbolNameType.Index); 
+          int indexNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, indexName, (int)SymbolType.IndexSet); 
           // The name is checked against indexNr > 0, so a missing MPL name goes to the validator,
           // while the non-MPL branch returns null.
           Utils._validateCollectIndexStrName(indexName,  "IndexSets", "index",  (indexNr > 0));

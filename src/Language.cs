@@ -1,7 +1,6 @@
 using System;
 
 using Zalrivio;
-using Zalrivio.Mpl;
 
 namespace Zalrivio.OptiMax
 {

@@ -28,7 +28,7 @@ namespace Zalrivio.OptiMax
         /// </summary>
         public int Count
         {
-            get { return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)ModelSymbolType.SYMBOL_MACRO); }
+            get { return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.Macro); }
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Zalrivio.OptiMax
         /// </summary>
         public int Locate(string macroName)
         {
-            int macroNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, macroName, (int)ModelSymbolType.SYMBOL_MACRO);
+            int macroNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, macroName, (int)SymbolType.Macro);
             // Any nonpositive engine result counts as not found, so callers only ever see 0 or a
             // 1-based number.
             if (macroNr <= 0)
@@ -106,7 +106,7 @@ namespace Zalrivio.OptiMax
         {
             get
             {
-                int macroNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, macroName, (int)ModelSymbolType.SYMBOL_MACRO);
+                int macroNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, macroName, (int)SymbolType.Macro);
                 // A name the engine does not know gives a nonpositive number, which the validation
                 // call receives as a failed match.
                 Utils._validateCollectIndexStrName(macroName, "Macros", "macro", macroNr > 0);

@@ -352,7 +352,7 @@ namespace Zalrivio.OptiMax
             else if (Utils._isStringType(con))
             {
                 // (No need to check for macro: only reg and sos constraints can have nonzero coefficients in the matrix.)
-                conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, con.ToString(), (int)ModelSymbolType.SYMBOL_SOS);
+                conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, con.ToString(), (int)SymbolType.PlainCon);
                 // SOS names are looked up first; only when that fails is the name looked up among
                 // ordinary constraints, so an SOS match wins if both exist.
                 if (conNr <= 0)
@@ -391,7 +391,7 @@ namespace Zalrivio.OptiMax
             else if (Utils._isStringType(var))
             {
                 // (No need to check for macro: only variables can have nonzero coefficients in the matrix.)
-                varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, var.ToString(), (int)ModelSymbolType.SYMBOL_VARIABLE);
+                varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, var.ToString(), (int)SymbolType.PlainVar);
                 // Symbol-table lookup comes first; when that fails the name is looked up with the
                 // engine's VariableLocateName call.
                 if (varNr <= 0)

@@ -50,7 +50,7 @@ namespace Zalrivio.OptiMax
         public int Locate(string conName)
         {
             // The lookup matches the one in Constraints.Locate, and 0 still means not found.
-            var conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.Constraint);
+            var conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.PlainCon);
             if (conNr <= 0) conNr = Mpllib.ConstraintLocateName(_hModel, conName);
             if (conNr <= 0) return 0;
             
@@ -106,7 +106,7 @@ namespace Zalrivio.OptiMax
         {
             get
             {
-                var conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.Constraint);
+                var conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.PlainCon);
                 if (conNr <= 0) conNr = Mpllib.ConstraintLocateName(_hModel, conName);
                 Utils._validateCollectIndexStrName(conName, "NonzeroConstraints", "constraint", conNr > 0);
                 // The name is found first, and the activity is checked second, so a known name

@@ -45,7 +45,7 @@ namespace Zalrivio.OptiMax {
 		/// </summary>
 		public string Name {
 			get {
-				return MPLLib.MPLOptionGetName(_hMplOpt);
+				return Mpllib.OptionGetName(_hMplOpt);
 			}
 		}
 
@@ -55,7 +55,7 @@ namespace Zalrivio.OptiMax {
 		/// </summary>
 		public OptionType Type {
 			get {
-				return (OptionType) MPLLib.MPLOptionGetType(_hMplOpt);
+				return (OptionType) Mpllib.OptionGetType(_hMplOpt);
 			}
 		}
 
@@ -64,10 +64,10 @@ namespace Zalrivio.OptiMax {
 		/// </summary>
 		public double Value {
 			get {
-				return MPLLib.MPLOptionGetValue(_hMplOpt);
+				return Mpllib.OptionGetValue(_hMplOpt);
 			}
 			set {
-				MPLLib.MPLOptionSetValue(_hMplOpt, value);
+				Mpllib.OptionSetValue(_hMplOpt, value);
 			}
 		}
 
@@ -76,25 +76,25 @@ namespace Zalrivio.OptiMax {
 		/// </summary>
 		public string ValueStr {
 			get {
-				if (MPLLib.MPLOptionIsTypeString(_hMplOpt))
-					return MPLLib.MPLOptionGetValueStr(_hMplOpt);
+				if (Mpllib.OptionIsTypeString(_hMplOpt))
+					return Mpllib.OptionGetValueStr(_hMplOpt);
 				else {
-					double res = MPLLib.MPLOptionGetValue(_hMplOpt);
-					if (MPLLib.MPLOptionIsTypeInteger(_hMplOpt))
+					double res = Mpllib.OptionGetValue(_hMplOpt);
+					if (Mpllib.OptionIsTypeInteger(_hMplOpt))
 						return Convert.ToInt32(res).ToString();
 					else
 						return res.ToString();
 				}
 			}
 			set {
-				if (MPLLib.MPLOptionIsTypeString(_hMplOpt))
-					MPLLib.MPLOptionSetValueStr(_hMplOpt, value);
+				if (Mpllib.OptionIsTypeString(_hMplOpt))
+					Mpllib.OptionSetValueStr(_hMplOpt, value);
 				else {
 					// For numeric options, text that does not parse as a double is ignored
 					// silently and the value stays unchanged.
 					double res;
 					if (double.TryParse(value, out res))
-						MPLLib.MPLOptionSetValue(_hMplOpt, res);
+						Mpllib.OptionSetValue(_hMplOpt, res);
 				}
 			}
 		}
@@ -104,7 +104,7 @@ namespace Zalrivio.OptiMax {
 		/// </summary>
 		public double DefaultValue {
 			get {
-				return MPLLib.MPLOptionGetDefaultValue(_hMplOpt);
+				return Mpllib.OptionGetDefaultValue(_hMplOpt);
 			}
 		}
 
@@ -114,11 +114,11 @@ namespace Zalrivio.OptiMax {
 		/// </summary>
 		public string DefaultValueStr {
 			get {
-				if (MPLLib.MPLOptionIsTypeString(_hMplOpt))
-					return MPLLib.MPLOptionGetDefaultValueStr(_hMplOpt);
+				if (Mpllib.OptionIsTypeString(_hMplOpt))
+					return Mpllib.OptionGetDefaultValueStr(_hMplOpt);
 				else {
-					double res = MPLLib.MPLOptionGetDefaultValue(_hMplOpt);
-					if (MPLLib.MPLOptionIsTypeInteger(_hMplOpt))
+					double res = Mpllib.OptionGetDefaultValue(_hMplOpt);
+					if (Mpllib.OptionIsTypeInteger(_hMplOpt))
 						return Convert.ToInt32(res).ToString();
 					else
 						return res.ToString();
@@ -131,7 +131,7 @@ namespace Zalrivio.OptiMax {
 		/// </summary>
 		public double MinValue {
 			get {
-				return MPLLib.MPLOptionGetMinValue(_hMplOpt);
+				return Mpllib.OptionGetMinValue(_hMplOpt);
 			}
 		}
 
@@ -140,13 +140,13 @@ namespace Zalrivio.OptiMax {
 		/// </summary>
 		public double MaxValue {
 			get {
-				return MPLLib.MPLOptionGetMaxValue(_hMplOpt);
+				return Mpllib.OptionGetMaxValue(_hMplOpt);
 			}
 		}
 
 		public bool Changed {
 			get {
-				return MPLLib.MPLOptionIsChanged(_hMplOpt);
+				return Mpllib.OptionIsChanged(_hMplOpt);
 			}
 		}
 
@@ -155,18 +155,18 @@ namespace Zalrivio.OptiMax {
 		/// if it was successful and FALSE otherwise.
 		/// </summary>
 		public bool SetToDefault() {
-			return MPLLib.MPLOptionSetValueToDefault(_hMplOpt);
+			return Mpllib.OptionSetValueToDefault(_hMplOpt);
 		}
 		public override string ToString() {
 			StringBuilder s = new StringBuilder();
 			s.Append(this.Name + " = ");
 			// Type checks are tried in order string, integer, real; any other type prints a
 			// placeholder instead of a value.
-			if (MPLLib.MPLOptionIsTypeString(_hMplOpt))
+			if (Mpllib.OptionIsTypeString(_hMplOpt))
 				s.Append("'" + this.ValueStr + "'");
-			else if (MPLLib.MPLOptionIsTypeInteger(_hMplOpt))
+			else if (Mpllib.OptionIsTypeInteger(_hMplOpt))
 				s.Append(Convert.ToInt32(this.Value).ToString());
-			else if (MPLLib.MPLOptionIsTypeReal(_hMplOpt))
+			else if (Mpllib.OptionIsTypeReal(_hMplOpt))
 				s.Append(this.Value.ToString());
 			else
 				s.Append("<Unknown option type>");
@@ -198,12 +198,12 @@ namespace Zalrivio.OptiMax {
 		public int Count {
 			get {
 				int n = 0;
-				int i, count = MPLLib.MPLGetOptionCount(_hMpl);
+				int i, count = Mpllib.GetOptionCount(_hMpl);
 				IntPtr hMplOpt;
 				for (i = 0; i < count; i++) {
 					// Native option numbers are 1-based, so loop position i maps to option i + 1.
-					hMplOpt = MPLLib.MPLGetOption(_hMpl, i + 1);
-					if (MPLLib.MPLOptionIsChanged(hMplOpt))
+					hMplOpt = Mpllib.GetOption(_hMpl, i + 1);
+					if (Mpllib.OptionIsChanged(hMplOpt))
 						n++;
 				}
 				return n;
@@ -221,13 +221,13 @@ namespace Zalrivio.OptiMax {
 					throw new IndexOutOfRangeException(errorMessage);
 				}
 				int n = 0;
-				int i, count = MPLLib.MPLGetOptionCount(_hMpl);
+				int i, count = Mpllib.GetOptionCount(_hMpl);
 				IntPtr hMplOpt;
 				for (i = 0; i < count; i++) {
 					// Position n counts changed options only; with options 2 and 5 changed, index
 					// 2 returns option 5.
-					hMplOpt = MPLLib.MPLGetOption(_hMpl, i + 1);
-					if (MPLLib.MPLOptionIsChanged(hMplOpt)) {
+					hMplOpt = Mpllib.GetOption(_hMpl, i + 1);
+					if (Mpllib.OptionIsChanged(hMplOpt)) {
 						n++;
 						if (n == index)
 							return new MplOption(hMplOpt);
@@ -242,14 +242,14 @@ namespace Zalrivio.OptiMax {
 
 		public MplOption this[string name] {
 			get {
-				IntPtr hMplOpt = MPLLib.MPLGetOptionByName(_hMpl, name);
+				IntPtr hMplOpt = Mpllib.GetOptionByName(_hMpl, name);
 				if (hMplOpt == IntPtr.Zero) {
 					string errorMessage = string.Format("The name '{0}' is not recognized as valid option name for MplOptions.Changed[].", name);
 					throw new IndexOutOfRangeException(errorMessage);
 				}
 				// A known option that still has its default value is reported as absent from this
 				// view.
-				if (!MPLLib.MPLOptionIsChanged(hMplOpt)) {
+				if (!Mpllib.OptionIsChanged(hMplOpt)) {
 					string errorMessage = string.Format("The name '{0}' is a valid option name, but not a member of MplOptions.Changed[].", name);
 					throw new IndexOutOfRangeException(errorMessage);
 				}
@@ -258,11 +258,11 @@ namespace Zalrivio.OptiMax {
 		}
 
 		System.Collections.IEnumerator IEnumerable.GetEnumerator() {
-			int i, count = MPLLib.MPLGetOptionCount(_hMpl);
+			int i, count = Mpllib.GetOptionCount(_hMpl);
 			IntPtr hMplOpt;
 			for (i = 0; i < count; i++) {
-				hMplOpt = MPLLib.MPLGetOption(_hMpl, i + 1);
-				if (MPLLib.MPLOptionIsChanged(hMplOpt))
+				hMplOpt = Mpllib.GetOption(_hMpl, i + 1);
+				if (Mpllib.OptionIsChanged(hMplOpt))
 					yield return new MplOption(hMplOpt);
 			}
 		}
@@ -293,7 +293,7 @@ namespace Zalrivio.OptiMax {
 
 		public int Count {
 			get {
-				return MPLLib.MPLGetOptionCount(_hMpl);
+				return Mpllib.GetOptionCount(_hMpl);
 			}
 		}
 
@@ -308,7 +308,7 @@ namespace Zalrivio.OptiMax {
 		/// options, or zero if the name is not that of a contributed option.
 		/// </summary>
 		public int Locate(string name) {
-			int i = MPLLib.MPLGetOptionNrByName(_hMpl, name);
+			int i = Mpllib.GetOptionNrByName(_hMpl, name);
 			// Any non-positive native result is folded into 0, so 0 is the single "not found"
 			// value for callers.
 			if (i <= 0)
@@ -325,7 +325,7 @@ namespace Zalrivio.OptiMax {
 				}
 				// A zero handle means the native library rejected an index that passed the range
 				// check.
-				IntPtr hMplOpt = MPLLib.MPLGetOption(_hMpl, index);
+				IntPtr hMplOpt = Mpllib.GetOption(_hMpl, index);
 				if (hMplOpt == IntPtr.Zero) {
 					errorMessage = string.Format("The index '{0}' is not valid for MplOptions[].", index);
 					throw new IndexOutOfRangeException(errorMessage);
@@ -336,7 +336,7 @@ namespace Zalrivio.OptiMax {
 
 		public MplOption this[string name] {
 			get {
-				IntPtr hMplOpt = MPLLib.MPLGetOptionByName(_hMpl, name);
+				IntPtr hMplOpt = Mpllib.GetOptionByName(_hMpl, name);
 				if (hMplOpt == IntPtr.Zero) {
 					string errorMessage = string.Format("The name '{0}' is not recognized as valid option name for MplOptions[].", name);
 					throw new IndexOutOfRangeException(errorMessage);
@@ -351,7 +351,7 @@ namespace Zalrivio.OptiMax {
 			// Count is read from the native library on every iteration, so the enumeration follows
 			// any change in the option count while iterating.
 			for (i = 0; i < this.Count; i++) {
-				hMplOpt = MPLLib.MPLGetOption(_hMpl, i + 1);
+				hMplOpt = Mpllib.GetOption(_hMpl, i + 1);
 				yield return new MplOption(hMplOpt);
 			}
 		}

@@ -49,7 +49,7 @@ namespace Zalrivio.OptiMax
         {
             get
             {
-                return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.Constraint);
+                return Mpllib.ModelGetSymbolTypeCount(_hModel, (int)SymbolType.PlainCon);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Zalrivio.OptiMax
                 Utils._validateCollectIndexIntRange(conNumber, "PlainConstraints", 1, Count);
                 // The plain index is mapped to the model constraint number, which is the number
                 // Constraint expects.
-                var tableNr = Mpllib.ModelGetTableNrBySymbolTypeNr(_hModel, conNumber, (int)SymbolType.Constraint);
+                var tableNr = Mpllib.ModelGetTableNrBySymbolTypeNr(_hModel, conNumber, (int)SymbolType.PlainCon);
                 // Fails when the mapping yields an invalid table number, even though the index is
                 // in range.
                 Utils._validateCollectIndexValueNotValid(conNumber, "PlainConstraints", "conNr", tableNr);
@@ -166,7 +166,7 @@ namespace Zalrivio.OptiMax
         {
             get
             {
-                var tableNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.Constraint);
+                var tableNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, conName, (int)SymbolType.PlainCon);
                 Utils._validateCollectIndexStrName(conName, "PlainConstraints", "constraint", tableNr > 0);
                 // This lookup has no fallback to a name search, unlike Constraints.
                 return new Constraint(tableNr, _model);
@@ -186,7 +186,7 @@ namespace Zalrivio.OptiMax
             {
                 // sn starts at 0, so the first call returns the first constraint symbol, and each
                 // later call continues from the previous one.
-                sn = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.Constraint, sn);
+                sn = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.PlainCon, sn);
                 // Converts the symbol to its constraint number in the model table.
                 var conNr = Mpllib.SymbolGetTableTypeNr(_hModel, sn);
                 yield return new Constraint(conNr, _model);

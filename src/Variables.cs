@@ -37,7 +37,7 @@ namespace Zalrivio.OptiMax
         public int Locate(string varName)
         {
             // check if varName is plain variable name and get symbol nr directly
-            int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int)SymbolType.Variable);
+            int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int)SymbolType.PlainVar);
             if (varNr <= 0) // not plain variable name
             {
                 // retrieve ordinary variable symbol nr
@@ -65,7 +65,7 @@ namespace Zalrivio.OptiMax
             get
             {
                 // check if varName is plain variable name and get symbol nr directly
-                int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int)SymbolType.Variable);
+                int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int)SymbolType.PlainVar);
                 if (varNr <= 0) // not plain variable name
                 {
                     // retrieve ordinary variable symbol nr
@@ -143,7 +143,7 @@ namespace Zalrivio.OptiMax
         public int Locate(string varName)
         {
             // check if varName is plain variable name and get symbol nr directly
-            int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int)SymbolType.Variable);
+            int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int)SymbolType.PlainVar);
             // Same two-step name lookup as Variables.Locate.
             if (varNr <= 0) // not plain variable name
             {
@@ -209,7 +209,7 @@ namespace Zalrivio.OptiMax
             get
             {
                 // check if varName is plain variable name and get symbol nr directly
-                int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int)SymbolType.Variable);
+                int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int)SymbolType.PlainVar);
                 if (varNr <= 0) // not plain variable name
                 {
                     // retrieve ordinary variable symbol nr
@@ -276,12 +276,12 @@ namespace Zalrivio.OptiMax
             _lang = model.lang;
         }
         // properties
-        public int Count { get { return Mpllib.ModelGetSymbolTypeCount(_hModel, (int) SymbolType.Variable); } }
+        public int Count { get { return Mpllib.ModelGetSymbolTypeCount(_hModel, (int) SymbolType.PlainVar); } }
         // helper functions for Add method
         private string _getVarTypeArg(VariableType varType)
         {
             // default: return empty string
-            if (varType == VariableType.Default)
+            if (varType == VariableType.Unknown)
                 return "";
             // explicitly return 'varType=<Bin/Int/Cont/SemiCont/SemiInt>' argument
             return String.Format(", varType={0}", varType.ToString());
@@ -377,7 +377,7 @@ namespace Zalrivio.OptiMax
                 Utils._validateCollectIndexIntRange(varNumber, "PlainVariables", 1, Count);
                 // Converts the plain-symbol position into the model's variable table number. That
                 // mapped value is validated separately from the range check above.
-                int varNr = Mpllib.ModelGetTableNrBySymbolTypeNr(_hModel, varNumber, (int)SymbolType.Variable);
+                int varNr = Mpllib.ModelGetTableNrBySymbolTypeNr(_hModel, varNumber, (int)SymbolType.PlainVar);
                 Utils._validateCollectIndexValueNotValid(varNumber, "PlainVariables", "varNr", varNr);
                 return new Variable(varNr, _model);
             }
@@ -388,7 +388,7 @@ namespace Zalrivio.OptiMax
             {
                 // Looks only among plain variable symbols, so a vector element name is not found
                 // here.
-                int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int) SymbolType.Variable);
+                int varNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varName, (int) SymbolType.PlainVar);
                 // check if varName is valid collect name of Variable
                 Utils._validateCollectIndexStrName(varName, "PlainVariables", "variable", varNr > 0);
                 return new Variable(varNr, _model);
@@ -403,7 +403,7 @@ namespace Zalrivio.OptiMax
             int tableNr;
             for (int i = 0; i < Count; i++)
             {
-                symbolNr = Mpllib.SymbolGetNextSymbol(_hModel, (int) SymbolType.Variable, symbolNr);
+                symbolNr = Mpllib.SymbolGetNextSymbol(_hModel, (int) SymbolType.PlainVar, symbolNr);
                 tableNr = Mpllib.SymbolGetTableTypeNr(_hModel, symbolNr);
                 yield return new Variable(tableNr, _model);
             }
