@@ -272,8 +272,7 @@ namespace Zalrivio.OptiMax
       // Remove last ',' plus any preceeding return char...
       string sbVal = Utils._removeLastReturnComma(sb);
       {
-        // The joined string's own length is passed, so embedded newlines and quotes are counted.
-        int hIndexSet = Mpllib.ModelAddIndexNameSetStrEx(_hModel, indexDecl, sbVal, sbVal.Length, indexAttr, (int)indexType);
+        int hIndexSet = Mpllib.ModelAddIndexNameSetStrEx(_hModel, indexDecl, sbVal, nameValues.Length, indexAttr, (int)indexType);
         if (hIndexSet == 0) 
         {
           string msg = string.Format("IndexSet.Add('{0}', nameValues{1}{2})", indexDecl, _getIndexAttrArg(indexAttr), _getIndexTypeArg(indexType));
@@ -366,7 +365,7 @@ namespace Zalrivio.OptiMax
     /// </summary>
     public IndexSet AddAlias(string indexName, string aliasName)
     {
-      return this.Add(indexName, aliasName); 
+      return this.Add(indexName, this.Locate(aliasName)); 
     }
 
     public IndexSet AddAlias(string indexName, IndexSet aliasIndex)
@@ -441,8 +440,7 @@ namespace Zalrivio.OptiMax
 
     public IndexSet AddNumSet(string indexDecl, string numString, string indexAttr) 
     {
-      // The string overloads of AddNumSet default to NameSet, not NumSet.
-      return Add(indexDecl, numString, indexAttr, IndexType.NameSet);
+      return Add(indexDecl, numString, indexAttr, IndexType.NumSet);
     }
 
     public IndexSet AddNumSet(string indexDecl, string numString, IndexType indexType)
@@ -452,7 +450,7 @@ namespace Zalrivio.OptiMax
 
     public IndexSet AddNumSet(string indexDecl, string numString)
     {
-      return Add(indexDecl,  numString,  "", IndexType.NameSet);
+      return Add(indexDecl,  numString,  "", IndexType.NumSet);
     }
 
     public IndexSet AddNumSet(string indexDecl, IEnumerable elementList,  string indexAttr, IndexType indexType)
