@@ -792,7 +792,19 @@ static void ix_from_list(Index *x, const char *list)
     for (int i = 0; i < n; i++) allint &= is_int(items[i]);
     if (x->type == 0) x->type = n > 0 && allint ? 3 : 4;
     ix_clear(x);
-    for (int i = 0; i < n; i++) ix_push(x, items[i], ix_isnum(x) ? atoi(items[i]) : i + 1);
+    if (x->ndom > 1) {
+        /* over domains, each element takes one item per domain: "a,b" */
+        for (int i = 0; i + x->ndom <= n; i += x->ndom) {
+            char name[1024] = "";
+            for (int d = 0; d < x->ndom; d++) {
+                if (d) strncat(name, ",", sizeof name - strlen(name) - 1);
+                strncat(name, items[i + d], sizeof name - strlen(name) - 1);
+            }
+            ix_push(x, name, x->n + 1);
+        }
+    } else {
+        for (int i = 0; i < n; i++) ix_push(x, items[i], ix_isnum(x) ? atoi(items[i]) : i + 1);
+    }
     free_list(items, n);
 }
 static void ix_range(Index *x, const char *prefix, int lo, int hi)
