@@ -833,6 +833,16 @@ namespace Zalrivio.OptiMax
     /// user parameter, and its Target restores the caller's object. Without a managed callback the
     /// method answers 0. The other private *Callback methods below follow this same pattern.
     /// </summary>
+    // The delegates handed to native code, kept here so the collector cannot free them while
+    // the engine still holds them; one per callback kind, replaced on registering again.
+    private System.Collections.Generic.Dictionary<Type, Delegate> _nativeCallbacks = new System.Collections.Generic.Dictionary<Type, Delegate>();
+
+    private T _keep<T>(T callback) where T : Delegate
+    {
+      _nativeCallbacks[typeof(T)] = callback;
+      return callback;
+    }
+
     private int _MessageLogCallback(int MessageType, string MessageStr, IntPtr hUserParam, IntPtr hModel)
     {
       if (_MessageLogCB == null)
@@ -852,7 +862,7 @@ namespace Zalrivio.OptiMax
       // The GCHandle keeps userParam reachable while native code holds only its IntPtr form.
       // Registering again overwrites the field, so only the newest handle is stored here.
       _MessageLogUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterMessageLogCallback(_hModel, new Mpllib.MPL_MSGLOG_CB(_MessageLogCallback), (IntPtr)_MessageLogUserHandle);
+      return Mpllib.ModelRegisterMessageLogCallback(_hModel, _keep(new Mpllib.MPL_MSGLOG_CB(_MessageLogCallback)), (IntPtr)_MessageLogUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -880,7 +890,7 @@ namespace Zalrivio.OptiMax
     {
       _ReqDataValueCB = ReqDataValueCB;
       _ReqDataValueUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterReqDataValueCallback(_hModel, new Mpllib.MPL_REQDATAVAL_CB(_ReqDataValueCallback), (IntPtr)_ReqDataValueUserHandle);
+      return Mpllib.ModelRegisterReqDataValueCallback(_hModel, _keep(new Mpllib.MPL_REQDATAVAL_CB(_ReqDataValueCallback)), (IntPtr)_ReqDataValueUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -909,7 +919,7 @@ namespace Zalrivio.OptiMax
     {
       _StatusHeaderCB = StatusHeaderCB;
       _StatusHeaderUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterStatusHeaderCallback(_hModel, new Mpllib.MPL_HEADER_CB(_StatusHeaderCallback), (IntPtr)_StatusHeaderUserHandle);
+      return Mpllib.ModelRegisterStatusHeaderCallback(_hModel, _keep(new Mpllib.MPL_HEADER_CB(_StatusHeaderCallback)), (IntPtr)_StatusHeaderUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -938,7 +948,7 @@ namespace Zalrivio.OptiMax
     {
       _StatusCounterCB = StatusCounterCB;
       _StatusCounterUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterStatusCounterCallback(_hModel, new Mpllib.MPL_COUNTER_CB(_StatusCounterCallback), (IntPtr)_StatusCounterUserHandle);
+      return Mpllib.ModelRegisterStatusCounterCallback(_hModel, _keep(new Mpllib.MPL_COUNTER_CB(_StatusCounterCallback)), (IntPtr)_StatusCounterUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -967,7 +977,7 @@ namespace Zalrivio.OptiMax
     {
       _StatusFilenameCB = StatusFilenameCB;
       _StatusFilenameUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterStatusFilenameCallback(_hModel, new Mpllib.MPL_FILENAME_CB(_StatusFilenameCallback), (IntPtr)_StatusFilenameUserHandle);
+      return Mpllib.ModelRegisterStatusFilenameCallback(_hModel, _keep(new Mpllib.MPL_FILENAME_CB(_StatusFilenameCallback)), (IntPtr)_StatusFilenameUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -994,7 +1004,7 @@ namespace Zalrivio.OptiMax
     {
       _StatusMemUsedCB = StatusMemUsedCB;
       _StatusMemUsedUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterStatusMemUsedCallback(_hModel, new Mpllib.MPL_MEMUSED_CB(_StatusMemUsedCallback), (IntPtr)_StatusMemUsedUserHandle);
+      return Mpllib.ModelRegisterStatusMemUsedCallback(_hModel, _keep(new Mpllib.MPL_MEMUSED_CB(_StatusMemUsedCallback)), (IntPtr)_StatusMemUsedUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -1022,7 +1032,7 @@ namespace Zalrivio.OptiMax
     {
       _StatusAlgorithmCB = StatusAlgorithmCB;
       _StatusAlgorithmUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterStatusAlgorithmCallback(_hModel, new Mpllib.MPL_ALGORITHM_CB(_StatusAlgorithmCallback), (IntPtr)_StatusAlgorithmUserHandle);
+      return Mpllib.ModelRegisterStatusAlgorithmCallback(_hModel, _keep(new Mpllib.MPL_ALGORITHM_CB(_StatusAlgorithmCallback)), (IntPtr)_StatusAlgorithmUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -1050,7 +1060,7 @@ namespace Zalrivio.OptiMax
     {
       _SolverMsgLogCB = SolverMsgLogCB;
       _SolverMsgLogUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterSolverMsgLogCallback(_hModel, new Mpllib.MPL_SOLMSGLOG_CB(_SolverMsgLogCallback), (IntPtr)_SolverMsgLogUserHandle);
+      return Mpllib.ModelRegisterSolverMsgLogCallback(_hModel, _keep(new Mpllib.MPL_SOLMSGLOG_CB(_SolverMsgLogCallback)), (IntPtr)_SolverMsgLogUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -1080,7 +1090,7 @@ namespace Zalrivio.OptiMax
     {
       _SolverLPIterCB = SolverLPIterCB;
       _SolverLPIterUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterSolverLPIterCallback(_hModel, new Mpllib.MPL_LPITER_CB(_SolverLPIterCallback), (IntPtr)_SolverLPIterUserHandle);
+      return Mpllib.ModelRegisterSolverLPIterCallback(_hModel, _keep(new Mpllib.MPL_LPITER_CB(_SolverLPIterCallback)), (IntPtr)_SolverLPIterUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -1111,7 +1121,7 @@ namespace Zalrivio.OptiMax
     {
       _SolverPresolveCB = SolverPresolveCB;
       _SolverPresolveUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterSolverPresolveCallback(_hModel, new Mpllib.MPL_PRESOLVE_CB(_SolverPresolveCallback), (IntPtr)_SolverPresolveUserHandle);
+      return Mpllib.ModelRegisterSolverPresolveCallback(_hModel, _keep(new Mpllib.MPL_PRESOLVE_CB(_SolverPresolveCallback)), (IntPtr)_SolverPresolveUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -1140,7 +1150,7 @@ namespace Zalrivio.OptiMax
     {
       _SolverMipNodeCB = SolverMipNodeCB;
       _SolverMipNodeUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterSolverMipNodeCallback(_hModel, new Mpllib.MPL_MIPNODE_CB(_SolverMipNodeCallback), (IntPtr)_SolverMipNodeUserHandle);
+      return Mpllib.ModelRegisterSolverMipNodeCallback(_hModel, _keep(new Mpllib.MPL_MIPNODE_CB(_SolverMipNodeCallback)), (IntPtr)_SolverMipNodeUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -1168,7 +1178,7 @@ namespace Zalrivio.OptiMax
     {
       _SolverMipImproveCB = SolverMipImproveCB;
       _SolverMipImproveUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterSolverMipImproveCallback(_hModel, new Mpllib.MPL_MIPIMPROVE_CB(_SolverMipImproveCallback), (IntPtr)_SolverMipImproveUserHandle);
+      return Mpllib.ModelRegisterSolverMipImproveCallback(_hModel, _keep(new Mpllib.MPL_MIPIMPROVE_CB(_SolverMipImproveCallback)), (IntPtr)_SolverMipImproveUserHandle);
     }
 
     //////////////////////////////////////////////////////////////////
@@ -1194,7 +1204,7 @@ namespace Zalrivio.OptiMax
     {
       _SolverTerminateCB = SolverTerminateCB;
       _SolverTerminateUserHandle = GCHandle.Alloc(userParam);
-      return Mpllib.ModelRegisterSolverTerminateCallback(_hModel, new Mpllib.MPL_TERMINATE_CB(_SolverTerminateCallback), (IntPtr)_SolverTerminateUserHandle);
+      return Mpllib.ModelRegisterSolverTerminateCallback(_hModel, _keep(new Mpllib.MPL_TERMINATE_CB(_SolverTerminateCallback)), (IntPtr)_SolverTerminateUserHandle);
     }
 
     #region Make Optimax Model

@@ -1747,6 +1747,7 @@ static glp_prob *build_problem(Model *m)
     for (int i = 0; i < m->ncol; i++) {
         Col *c = &m->col[i];
         double lo = c->isfree ? -NOBOUND : c->lo, up = c->up;
+        if (c->integer || c->binary) { lo = lo > -NOBOUND ? ceil(lo) : lo; up = up < NOBOUND ? floor(up) : up; }
         int type = lo <= -NOBOUND ? (up >= NOBOUND ? GLP_FR : GLP_UP) : up >= NOBOUND ? GLP_LO : lo == up ? GLP_FX : GLP_DB;
         glp_set_col_name(lp, i + 1, c->name);
         glp_set_col_bnds(lp, i + 1, type, lo, up);
