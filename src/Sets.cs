@@ -546,16 +546,17 @@ namespace Zalrivio.OptiMax
 			}
 		}
 
-		/// <summary>
-		/// This count always comes from the native engine, whatever the language, unlike
-		/// IndexElements.Count.
-		/// </summary>
 		public Int32 Count
 		{
 			get
 			{
-
-				return Mpllib.IndexGetElementCount(_hModel,_indexNr);
+				switch(_lang)
+				{
+					case LanguageType.MPL:
+						return Mpllib.IndexGetElementCount(_hModel,_indexNr);
+					default:
+						return _indexElements.Count;
+				}
 			}
 		}
 
