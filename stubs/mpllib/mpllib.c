@@ -1471,6 +1471,23 @@ static int sym_count(Model *m, Symbol *s)
     return s->ix ? s->ix->n : s->vec ? s->vec->n : 1;
 }
 
+/* A row's bounds as its type and right-hand side make them; with no type, its own bounds. */
+static void row_bounds(Row *r, double *lo, double *up)
+{
+    *lo = r->lo;
+    *up = r->up;
+    if (r->type == 1) *up = r->rhs;
+    else if (r->type == 2) *lo = r->rhs;
+    else if (r->type == 3) *lo = *up = r->rhs;
+    else if (r->type == 4) { *lo = r->rhs; *up = r->rhs + fabs(r->range); }
+}
+static int row_feasible(Row *r)
+{
+    double lo, up;
+    row_bounds(r, &lo, &up);
+    return r->act >= lo - 1e-6 && r->act <= up + 1e-6;
+}
+
 static Col *COL(void *h, int nr) { Model *m = M(h); return m && nr >= 1 && nr <= m->ncol ? &m->col[nr - 1] : NULL; }
 static Row *ROW(void *h, int nr) { Model *m = M(h); return m && nr >= 1 && nr <= m->nrow ? &m->row[nr - 1] : NULL; }
 
@@ -1540,7 +1557,7 @@ ROW_GET(MPLConstraintGetSolverRowNr, int, nr)
 ROW_GET(MPLConstraintGetType, int, r->type)
 ROW_GET(MPLConstraintIsUsed, int, r->used)
 ROW_GET(MPLConstraintIsNonlinear, int, r->nonlin)
-ROW_GET(MPLConstraintIsFeasible, int, r->act >= r->lo - 1e-6 && r->act <= r->up + 1e-6)
+ROW_GET(MPLConstraintIsFeasible, int, row_feasible(r))
 ROW_SET(MPLConstraintSetType, int, r->type = v)
 ROW_SET(MPLConstraintSetUsed, int, r->used = v != 0)
 ROW_SET(MPLConstraintSetNonlinear, int, r->nonlin = v != 0)
@@ -1694,8 +1711,6 @@ EXPORT int MPLModelClearModel(void *h)
 
 /* ------------------------------------------------------------------ solving with GLPK */
 
-
-
 static int term_hook(void *info, const char *s)
 {
     Model *m = info;
@@ -1723,6 +1738,12 @@ static void mip_callback(glp_tree *tree, void *info)
         glp_ios_terminate(tree);
 }
 
+/* GLPK's bound type for a pair of bounds, where +-NOBOUND means none. */
+static int bounds_type(double lo, double up)
+{
+    return lo <= -NOBOUND ? (up >= NOBOUND ? GLP_FR : GLP_UP) : up >= NOBOUND ? GLP_LO : lo == up ? GLP_FX : GLP_DB;
+}
+
 /* The model's rows, columns, bounds, types and coefficients as a GLPK problem. */
 static glp_prob *build_problem(Model *m)
 {
@@ -1735,22 +1756,17 @@ static glp_prob *build_problem(Model *m)
     if (m->ncol) glp_add_cols(lp, m->ncol);
     for (int i = 0; i < m->nrow; i++) {
         Row *r = &m->row[i];
-        double lo = r->lo, up = r->up;
-        if (r->type == 1) up = r->rhs;
-        else if (r->type == 2) lo = r->rhs;
-        else if (r->type == 3) lo = up = r->rhs;
-        else if (r->type == 4) { lo = r->rhs; up = r->rhs + fabs(r->range); }
-        int type = lo <= -NOBOUND ? (up >= NOBOUND ? GLP_FR : GLP_UP) : up >= NOBOUND ? GLP_LO : lo == up ? GLP_FX : GLP_DB;
+        double lo, up;
+        row_bounds(r, &lo, &up);
         glp_set_row_name(lp, i + 1, r->name);
-        glp_set_row_bnds(lp, i + 1, type, lo, up);
+        glp_set_row_bnds(lp, i + 1, bounds_type(lo, up), lo, up);
     }
     for (int i = 0; i < m->ncol; i++) {
         Col *c = &m->col[i];
         double lo = c->isfree ? -NOBOUND : c->lo, up = c->up;
         if (c->integer || c->binary) { lo = lo > -NOBOUND ? ceil(lo) : lo; up = up < NOBOUND ? floor(up) : up; }
-        int type = lo <= -NOBOUND ? (up >= NOBOUND ? GLP_FR : GLP_UP) : up >= NOBOUND ? GLP_LO : lo == up ? GLP_FX : GLP_DB;
         glp_set_col_name(lp, i + 1, c->name);
-        glp_set_col_bnds(lp, i + 1, type, lo, up);
+        glp_set_col_bnds(lp, i + 1, bounds_type(lo, up), lo, up);
         glp_set_obj_coef(lp, i + 1, c->obj);
         if (c->binary) glp_set_col_kind(lp, i + 1, GLP_BV);
         else if (c->integer) glp_set_col_kind(lp, i + 1, GLP_IV);
@@ -1790,7 +1806,6 @@ EXPORT int MPLModelSolve(void *h, void *hSolver)
     Option *o = sv->opts;
     clock_t start = clock();
     glp_prob *lp = build_problem(m);
-
     glp_term_hook(term_hook, m);
     glp_smcp sm;
     glp_init_smcp(&sm);
@@ -1821,7 +1836,6 @@ EXPORT int MPLModelSolve(void *h, void *hSolver)
     glp_mem_usage(NULL, NULL, &total, NULL);
     if (CB(m, CB_MEMUSED)) ((IntCB)CB(m, CB_MEMUSED))((int)(total / 1024), CBARGS(m, CB_MEMUSED));
     glp_term_hook(NULL, NULL);
-
     m->solvertime = (double)(clock() - start) / CLOCKS_PER_SEC;
 
     int ok = status == GLP_OPT || status == GLP_FEAS;
@@ -1839,8 +1853,6 @@ EXPORT int MPLModelSolve(void *h, void *hSolver)
             double lo = glp_get_row_lb(lp, i + 1), up = glp_get_row_ub(lp, i + 1);
             int t = glp_get_row_type(lp, i + 1);
             r->slack = t == GLP_UP || t == GLP_DB ? up - r->act : t == GLP_LO ? r->act - lo : 0;
-            r->lo = t == GLP_LO || t == GLP_DB || t == GLP_FX ? lo : r->lo;
-            r->up = t == GLP_UP || t == GLP_DB || t == GLP_FX ? up : r->up;
         }
         m->varnotfeas = m->connotfeas = 0;
         for (int i = 0; i < m->ncol; i++) m->varnotfeas += !MPLVariableIsFeasible(m, i + 1);
