@@ -11,6 +11,8 @@
 #include <string.h>
 #include <unistd.h>
 #include <signal.h>
+#include <dlfcn.h>
+#include <libgen.h>
 #include <sys/types.h>
 #include <sys/wait.h>
 
@@ -19,8 +21,8 @@
 
 typedef struct { pid_t pid; FILE *in, *out; char *line, kind[16]; size_t cap; } Pipe;
 
-/* Starts run with the words of cmd as its arguments; a bare name is looked for in the current
-   folder first, then on PATH. */
+/* Starts run with the words of cmd as its arguments; a bare name is looked for in the folder
+   this library was loaded from first, then in the current folder, then on PATH. */
 EXPORT Pipe *ampl_run(const char *run, const char *cmd)
 {
     int to[2], from[2];
@@ -29,7 +31,12 @@ EXPORT Pipe *ampl_run(const char *run, const char *cmd)
     for (char *w = strtok(words, " "); w && argc < 63; w = strtok(NULL, " ")) argv[argc++] = w;
     argv[argc] = NULL;
     if (argc == 0) { argv[0] = (char *)run; argv[1] = NULL; }
-    snprintf(path, sizeof path, strchr(run, '/') || access(run, X_OK) != 0 ? "%s" : "./%s", run);
+    Dl_info self;
+    char own[1024] = ".";
+    if (dladdr((void *)ampl_run, &self) && self.dli_fname) snprintf(own, sizeof own, "%s", self.dli_fname);
+    snprintf(path, sizeof path, "%s/%s", dirname(own), run);
+    if (strchr(run, '/') || access(path, X_OK) != 0)
+        snprintf(path, sizeof path, strchr(run, '/') || access(run, X_OK) != 0 ? "%s" : "./%s", run);
     if (pipe(to) != 0 || pipe(from) != 0) { free(words); return NULL; }
     signal(SIGPIPE, SIG_IGN);
     pid_t pid = fork();

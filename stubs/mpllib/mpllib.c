@@ -4,8 +4,8 @@
  * A plain C library exporting the entry points that src/Mpllib.cs binds. It keeps what it is
  * given (options, solvers, models, symbols, matrix) and answers from that. It does not parse
  * MPL: model files and expression texts are kept as given, except the plain value lists the
- * wrapper builds. Solving is handed to GLPK (libglpk). See ../../README.md and
- * ../shared/standins.md for what it does and does not do.
+ * wrapper builds. Solving is handed to GLPK (libglpk). See ../../README.md for what it does
+ * and does not do.
  */
 #define _GNU_SOURCE
 #include <stdio.h>
