@@ -488,14 +488,14 @@ namespace Zalrivio.OptiMax
                 //inherit vector
                 var isOK = base[args];
                 if (!isOK)
-                    throw new VectorNotValidPosException("Constraint", this.Name, args.ToString());
+                    throw new VectorNotValidPosException(String.Join(",", args), "Constraint", this.Name);
 
                 var conNr = Mpllib.ConVectorGetConstraintNr(_hVector);
 
                 // A valid position can still have no constraint behind it. Numbers below 1 are
                 // treated as empty.
                 if (conNr < 1)
-                    throw new VectorNotValidPosException("Constraint", this.Name, args.ToString());
+                    throw new VectorNotValidPosException(String.Join(",", args), "Constraint", this.Name);
 
                 return new Constraint(conNr, _model);
             }

@@ -768,13 +768,13 @@ namespace Zalrivio.OptiMax
                 // check vector position is valid
                 bool isValid = base[args];
                 if (!isValid)
-                    throw new VectorNotValidPosException("Variable", Name, args.ToString());
+                    throw new VectorNotValidPosException(String.Join(",", args), "Variable", Name);
                 // get variable number in the vector
                 int varNr = Mpllib.VarVectorGetVariableNr(_hVector);
                 // A valid position can still hold no variable. A number below 1 is treated as an
                 // invalid position.
                 if (varNr < 1)
-                    throw new VectorNotValidPosException("Variable", Name, args.ToString());
+                    throw new VectorNotValidPosException(String.Join(",", args), "Variable", Name);
                 // return variable
                 return new Variable(varNr, _model);
             }

@@ -201,5 +201,28 @@ namespace Zalrivio.OptiMax.Tests
             Assert.Throws<CollectionValidRangeIndexException>(() => optimax.Models[3]);
             Assert.Throws<CollectionValidNameIndexException>(() => optimax.Models["None"]);
         }
+
+        [Fact]
+        public void LanguageNamesExtensionsAndCollection()
+        {
+            foreach (var (type, name, ext) in new[] { (LanguageType.MPL, "MPL", "mpl"),
+                (LanguageType.AMPL, "AMPL", "mod"), (LanguageType.GAMS, "GAMS", "gms") })
+            {
+                Assert.Equal((type, type), (Language.GetType(name), Language.GetType(ext)));
+                Assert.Equal((name, name), (Language.GetName(type), Language.GetName(ext)));
+                Assert.Equal((ext, ext), (Language.GetExtension(type), Language.GetExtension(name)));
+            }
+            Assert.Equal(LanguageType.Unknown, Language.GetType("Mpl"));
+            Assert.Equal("", Language.GetName(".mpl"));
+
+            var languages = new Languages(new OptiMax());
+            Language gams = languages.Add("gms");
+            Language ampl = languages.Add(LanguageType.AMPL);
+            Assert.Equal(LanguageType.GAMS, gams.Type);
+            Assert.Same(ampl, languages[2]);
+            Assert.Same(ampl, languages["ampl"]);
+            Assert.Throws<CollectionValidRangeIndexException>(() => languages[3]);
+            Assert.Throws<CollectionValidNameIndexException>(() => languages["MPL"]);
+        }
     }
 }

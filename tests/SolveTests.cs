@@ -103,6 +103,8 @@ namespace Zalrivio.OptiMax.Tests
             limit.RHSValue = 2;
             Assert.Equal(2, make.Count);
             Assert.Equal("make[b]", make["b"].Name);
+            var badPos = Assert.Throws<VectorNotValidPosException>(() => make["none"]);
+            Assert.Contains("'none' for the Variable vector 'make'", badPos.Message);
             for (int i = 1; i <= 2; i++)
                 model.Matrix.SetValue(i, i, 1.0);
             model.Objectives.Add("total", ObjectSense.Maximize);
