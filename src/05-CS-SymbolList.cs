@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace Zalrivio.OptiMax
@@ -194,10 +195,21 @@ namespace Zalrivio.OptiMax
         }
 
         ~Vector() { }
+
+        // A view shares this vector's handle, which the finalizer frees, so each view keeps its
+        // vector alive for as long as the view itself is in use.
+        static readonly ConditionalWeakTable<object, Vector> _viewOwners = new ConditionalWeakTable<object, Vector>();
+
+        protected T _view<T>(T view) where T : class
+        {
+            _viewOwners.AddOrUpdate(view, this);
+            return view;
+        }
+
         //    ***        METHODS AND PROPERTIES         ***
         //--------------------------------------------
 
-        public VectorDomains Domains => new VectorDomains(_hVector, _model);
+        public VectorDomains Domains => _view(new VectorDomains(_hVector, _model));
 
         public nint hVector => _hVector;
 
@@ -208,7 +220,7 @@ namespace Zalrivio.OptiMax
                 // Created lazily on first access and cached. It therefore keeps whatever _hVector
                 // was at that time.
                 if (_subscripts == null)
-                    _subscripts = new VectorSubscripts(_hVector, _model);
+                    _subscripts = _view(new VectorSubscripts(_hVector, _model));
 
                 return _subscripts;
             }
@@ -403,31 +415,30 @@ namespace Zalrivio.OptiMax
         //    ***        PROPERTIES         ***
         //--------------------------------------------
 
-        public VectorConstraints Constraints => new VectorConstraints(_hVector, _model);
+        public VectorConstraints Constraints => _view(new VectorConstraints(_hVector, _model));
 
         /// <summary>
         /// Nonzeros and NonzeroConstraints each return a fresh view that uses the vector's current
         /// ZeroTol.
         /// </summary>
-        public VectorNonzeroConstraints NonzeroConstraints => new VectorNonzeroConstraints(_hVector, _model, _zeroTol);
+        public VectorNonzeroConstraints NonzeroConstraints => _view(new VectorNonzeroConstraints(_hVector, _model, _zeroTol));
 
-        public VectorNonzeroConstraints Nonzeros => new VectorNonzeroConstraints(_hVector, _model, _zeroTol);
+        public VectorNonzeroConstraints Nonzeros => _view(new VectorNonzeroConstraints(_hVector, _model, _zeroTol));
 
         /// <summary>
-        /// These members hide the base versions with new, not override. The result therefore
-        /// depends on the static type: through a Vector reference, Count and Name go through the
-        /// language switch.
+        /// These members hide the base versions with new, not override. Declaration and Name go
+        /// through the base's language switch, so other languages keep their stored texts.
         /// </summary>
         public int Count => Mpllib.VectorGetElementCount(_hVector);
 
-        public string Declaration => Mpllib.VectorGetDeclaration(_hVector);
+        public string Declaration => base.Declaration;
 
         public double LowerBound
         {
             set => Mpllib.ConVectorSetLowerBound(_hVector, value);
         }
 
-        public string Name => Mpllib.VectorGetName(_hVector);
+        public string Name => base.Name;
 
         /// <summary>
         /// Unlike VectorNonzeroConstraints.Count, this count takes no tolerance argument.

@@ -124,9 +124,8 @@ namespace Zalrivio.OptiMax
                 case LanguageType.MPL:
                     return this.Add(dataName, 0d);
                 default:
-                    // Every non-MPL constant gets the number 1, so all of them refer to the same
-                    // engine slot.
-                    var sym = new DataConstant(1, _model);
+                    // A non-MPL constant is numbered by its 1-based position in the list.
+                    var sym = new DataConstant(_list.Count + 1, _model);
                     _list.Add(sym);
                     return sym;
             }
@@ -342,8 +341,8 @@ namespace Zalrivio.OptiMax
                 case LanguageType.MPL:
                     return Add(dataName, "");
                 default:
-                    // As with DataConstants, every non-MPL entry is numbered 1.
-                    var sym = new DataString(1,_model);
+                    // As with DataConstants, a non-MPL entry is numbered by its list position.
+                    var sym = new DataString(_list.Count + 1,_model);
                     _list.Add(sym);
                     return sym;
             }

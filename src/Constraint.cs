@@ -155,13 +155,13 @@ namespace Zalrivio.OptiMax
                     case LanguageType.MPL:
                         return Mpllib.ConstraintGetLowerBound(_hModel, _conNr);
                     default:
-                        // Outside MPL the lower bound comes from the type: "less than" gives 0,
-                        // and every other type gives the RHS. For example, GreaterThan with RHS 5
-                        // gives 5.
+                        // Outside MPL the lower bound comes from the type: "less than" gives
+                        // -1E+32 as minus infinity, and every other type gives the RHS. For
+                        // example, GreaterThan with RHS 5 gives 5.
                         switch (_type)
                         {
                             case ConstraintType.LessThan:
-                                return 0;
+                                return -1E+32;
                             case ConstraintType.GreaterThan:
                                 return _rhsValue;
                             case ConstraintType.Equal:

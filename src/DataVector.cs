@@ -75,7 +75,7 @@ namespace Zalrivio.OptiMax
 				switch (lang)
 				{
 					case LanguageType.MPL:
-						return new VectorDataValues(this._hVector);
+						return _view(new VectorDataValues(this._hVector));
 				}
 				return null;
 			}
@@ -89,7 +89,7 @@ namespace Zalrivio.OptiMax
 				switch (lang)
 				{
 					case LanguageType.MPL:
-						return new VectorNonzeroDataValues(this._hVector, this._zeroTol);
+						return _view(new VectorNonzeroDataValues(this._hVector, this._zeroTol));
 				}
 				return null;
 			}
@@ -106,7 +106,7 @@ namespace Zalrivio.OptiMax
 				switch (lang)
 				{
 					case LanguageType.MPL:
-						return new VectorNonzeroDataValues(this._hVector, this._zeroTol);
+						return _view(new VectorNonzeroDataValues(this._hVector, this._zeroTol));
 				}
 				return null;
 			}
@@ -153,7 +153,7 @@ namespace Zalrivio.OptiMax
 		{
 			get 
 			{
-				return Mpllib.VectorGetName(this._hVector);
+				return base.Name;
 			}
 		}
 
@@ -161,7 +161,7 @@ namespace Zalrivio.OptiMax
 		{
 			get 
 			{
-				return Mpllib.VectorGetDeclaration(this._hVector);
+				return base.Declaration;
 			}
 		}
 

@@ -696,6 +696,12 @@ namespace Zalrivio.OptiMax
 
 		public DataVector AddSparse(string dataDecl, IEnumerable subscripts, IEnumerable dataValues, string dataAttr, DataType dataType)
 		{
+			// Outside MPL the vector goes to the managed list through the expression Add.
+			if (_lang != LanguageType.MPL)
+			{
+				return this.Add(dataDecl, "", dataAttr, dataType);
+			}
+
 			// build the call info for error reporting
 			string callInfo = string.Format("DataVectors.AddSparse('{0}', subscripts, dataValues{1}{2})", dataDecl, _getDataAttrArg(dataAttr), _getDataTypeArg(dataType));
 

@@ -360,8 +360,7 @@ namespace Zalrivio.OptiMax
     }
 
     /// <summary>
-    /// No string-to-string Add overload exists, so this resolves to Add(string, string), which adds
-    /// aliasName as index values rather than creating an alias.
+    /// The aliased index is looked up by name and passed on by its number.
     /// </summary>
     public IndexSet AddAlias(string indexName, string aliasName)
     {

@@ -353,8 +353,8 @@ namespace Zalrivio.OptiMax
             {
                 // (No need to check for macro: only reg and sos constraints can have nonzero coefficients in the matrix.)
                 conNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, con.ToString(), (int)SymbolType.PlainCon);
-                // SOS names are looked up first; only when that fails is the name looked up among
-                // ordinary constraints, so an SOS match wins if both exist.
+                // Plain constraint names are looked up first; only when that fails is the name
+                // looked up among all constraints, which include the vectors' elements.
                 if (conNr <= 0)
                     conNr = Mpllib.ConstraintLocateName(_hModel, con.ToString());
                 Utils._validateCollectIndexStrName(con.ToString(), "Constraints", "constraint", conNr > 0);

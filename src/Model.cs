@@ -542,9 +542,11 @@ namespace Zalrivio.OptiMax
           return _getResultType(result);
         case LanguageType.GAMS:
           // The GAMS path reads solver.Name, so a solver must be given. After the run, the result
-          // is read back from the .gdx file named after the model file.
+          // is read back from the .gdx file named after the model file; without it the solve
+          // reports FileNotFound.
           _gamsCmd.RunModel(solver.Name, _logText);
-          FillOptiMaxModel(_modelFilename, _logText);
+          if (!FillOptiMaxModel(_modelFilename, _logText))
+            return ResultType.FileNotFound;
           return ResultType.Success;
         // AMPL models cannot be solved through this method and get Unknown.
         case LanguageType.AMPL:
@@ -594,8 +596,7 @@ namespace Zalrivio.OptiMax
       int resultRead = Mpllib.ModelReadModel(_hModel, filename);
       if (resultRead != (int)ResultType.Success)
       {
-        // The message reads solver.Name, so the solver must not be null on this path.
-        string methodStr = string.Format("SolveModel(file='{0}',solver='{1}')", filename, solver.Name);
+        string methodStr = string.Format("SolveModel(file='{0}',solver='{1}')", filename, solver != null ? solver.Name : "");
         _handleModelResultError(methodStr, resultRead);
         // This return is reached only with exceptions off; the solve is skipped when the read
         // failed.
@@ -828,11 +829,6 @@ namespace Zalrivio.OptiMax
     // IN object userParam
     public delegate int MPL_MSGLOG_CB(MsgType MsgType, string MessageStr, object userParam, Model model);
 
-    /// <summary>
-    /// Native-to-managed entry point. The native side hands back the GCHandle registered as the
-    /// user parameter, and its Target restores the caller's object. Without a managed callback the
-    /// method answers 0. The other private *Callback methods below follow this same pattern.
-    /// </summary>
     // The delegates handed to native code, kept here so the collector cannot free them while
     // the engine still holds them; one per callback kind, replaced on registering again.
     private System.Collections.Generic.Dictionary<Type, Delegate> _nativeCallbacks = new System.Collections.Generic.Dictionary<Type, Delegate>();
@@ -843,6 +839,11 @@ namespace Zalrivio.OptiMax
       return callback;
     }
 
+    /// <summary>
+    /// Native-to-managed entry point. The native side hands back the GCHandle registered as the
+    /// user parameter, and its Target restores the caller's object. Without a managed callback the
+    /// method answers 0. The other private *Callback methods below follow this same pattern.
+    /// </summary>
     private int _MessageLogCallback(int MessageType, string MessageStr, IntPtr hUserParam, IntPtr hModel)
     {
       if (_MessageLogCB == null)
@@ -860,7 +861,8 @@ namespace Zalrivio.OptiMax
     {
       _MessageLogCB = MessageLogCB;
       // The GCHandle keeps userParam reachable while native code holds only its IntPtr form.
-      // Registering again overwrites the field, so only the newest handle is stored here.
+      // Registering again frees the earlier handle, so only the newest one is kept.
+      if (_MessageLogUserHandle.IsAllocated) _MessageLogUserHandle.Free();
       _MessageLogUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterMessageLogCallback(_hModel, _keep(new Mpllib.MPL_MSGLOG_CB(_MessageLogCallback)), (IntPtr)_MessageLogUserHandle);
     }
@@ -889,6 +891,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterReqDataValueCallback(MPL_REQDATAVAL_CB ReqDataValueCB, object userParam)
     {
       _ReqDataValueCB = ReqDataValueCB;
+      if (_ReqDataValueUserHandle.IsAllocated) _ReqDataValueUserHandle.Free();
       _ReqDataValueUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterReqDataValueCallback(_hModel, _keep(new Mpllib.MPL_REQDATAVAL_CB(_ReqDataValueCallback)), (IntPtr)_ReqDataValueUserHandle);
     }
@@ -918,6 +921,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterStatusHeaderCallback(MPL_HEADER_CB StatusHeaderCB, object userParam)
     {
       _StatusHeaderCB = StatusHeaderCB;
+      if (_StatusHeaderUserHandle.IsAllocated) _StatusHeaderUserHandle.Free();
       _StatusHeaderUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterStatusHeaderCallback(_hModel, _keep(new Mpllib.MPL_HEADER_CB(_StatusHeaderCallback)), (IntPtr)_StatusHeaderUserHandle);
     }
@@ -947,6 +951,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterStatusCounterCallback(MPL_COUNTER_CB StatusCounterCB, object userParam)
     {
       _StatusCounterCB = StatusCounterCB;
+      if (_StatusCounterUserHandle.IsAllocated) _StatusCounterUserHandle.Free();
       _StatusCounterUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterStatusCounterCallback(_hModel, _keep(new Mpllib.MPL_COUNTER_CB(_StatusCounterCallback)), (IntPtr)_StatusCounterUserHandle);
     }
@@ -976,6 +981,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterStatusFilenameCallback(MPL_FILENAME_CB StatusFilenameCB, object userParam)
     {
       _StatusFilenameCB = StatusFilenameCB;
+      if (_StatusFilenameUserHandle.IsAllocated) _StatusFilenameUserHandle.Free();
       _StatusFilenameUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterStatusFilenameCallback(_hModel, _keep(new Mpllib.MPL_FILENAME_CB(_StatusFilenameCallback)), (IntPtr)_StatusFilenameUserHandle);
     }
@@ -1003,6 +1009,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterStatusMemUsedCallback(MPL_MEMUSED_CB StatusMemUsedCB, object userParam)
     {
       _StatusMemUsedCB = StatusMemUsedCB;
+      if (_StatusMemUsedUserHandle.IsAllocated) _StatusMemUsedUserHandle.Free();
       _StatusMemUsedUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterStatusMemUsedCallback(_hModel, _keep(new Mpllib.MPL_MEMUSED_CB(_StatusMemUsedCallback)), (IntPtr)_StatusMemUsedUserHandle);
     }
@@ -1031,6 +1038,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterStatusAlgorithmCallback(MPL_ALGORITHM_CB StatusAlgorithmCB, object userParam)
     {
       _StatusAlgorithmCB = StatusAlgorithmCB;
+      if (_StatusAlgorithmUserHandle.IsAllocated) _StatusAlgorithmUserHandle.Free();
       _StatusAlgorithmUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterStatusAlgorithmCallback(_hModel, _keep(new Mpllib.MPL_ALGORITHM_CB(_StatusAlgorithmCallback)), (IntPtr)_StatusAlgorithmUserHandle);
     }
@@ -1059,6 +1067,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterSolverMsgLogCallback(MPL_SOLMSGLOG_CB SolverMsgLogCB, object userParam)
     {
       _SolverMsgLogCB = SolverMsgLogCB;
+      if (_SolverMsgLogUserHandle.IsAllocated) _SolverMsgLogUserHandle.Free();
       _SolverMsgLogUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterSolverMsgLogCallback(_hModel, _keep(new Mpllib.MPL_SOLMSGLOG_CB(_SolverMsgLogCallback)), (IntPtr)_SolverMsgLogUserHandle);
     }
@@ -1089,6 +1098,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterSolverLPIterCallback(MPL_LPITER_CB SolverLPIterCB, object userParam)
     {
       _SolverLPIterCB = SolverLPIterCB;
+      if (_SolverLPIterUserHandle.IsAllocated) _SolverLPIterUserHandle.Free();
       _SolverLPIterUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterSolverLPIterCallback(_hModel, _keep(new Mpllib.MPL_LPITER_CB(_SolverLPIterCallback)), (IntPtr)_SolverLPIterUserHandle);
     }
@@ -1120,6 +1130,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterSolverPresolveCallback(MPL_PRESOLVE_CB SolverPresolveCB, object userParam)
     {
       _SolverPresolveCB = SolverPresolveCB;
+      if (_SolverPresolveUserHandle.IsAllocated) _SolverPresolveUserHandle.Free();
       _SolverPresolveUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterSolverPresolveCallback(_hModel, _keep(new Mpllib.MPL_PRESOLVE_CB(_SolverPresolveCallback)), (IntPtr)_SolverPresolveUserHandle);
     }
@@ -1149,6 +1160,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterSolverMipNodeCallback(MPL_MIPNODE_CB SolverMipNodeCB, object userParam)
     {
       _SolverMipNodeCB = SolverMipNodeCB;
+      if (_SolverMipNodeUserHandle.IsAllocated) _SolverMipNodeUserHandle.Free();
       _SolverMipNodeUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterSolverMipNodeCallback(_hModel, _keep(new Mpllib.MPL_MIPNODE_CB(_SolverMipNodeCallback)), (IntPtr)_SolverMipNodeUserHandle);
     }
@@ -1177,6 +1189,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterSolverMipImproveCallback(MPL_MIPIMPROVE_CB SolverMipImproveCB, object userParam)
     {
       _SolverMipImproveCB = SolverMipImproveCB;
+      if (_SolverMipImproveUserHandle.IsAllocated) _SolverMipImproveUserHandle.Free();
       _SolverMipImproveUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterSolverMipImproveCallback(_hModel, _keep(new Mpllib.MPL_MIPIMPROVE_CB(_SolverMipImproveCallback)), (IntPtr)_SolverMipImproveUserHandle);
     }
@@ -1203,6 +1216,7 @@ namespace Zalrivio.OptiMax
     public bool RegisterSolverTerminateCallback(MPL_TERMINATE_CB SolverTerminateCB, object userParam)
     {
       _SolverTerminateCB = SolverTerminateCB;
+      if (_SolverTerminateUserHandle.IsAllocated) _SolverTerminateUserHandle.Free();
       _SolverTerminateUserHandle = GCHandle.Alloc(userParam);
       return Mpllib.ModelRegisterSolverTerminateCallback(_hModel, _keep(new Mpllib.MPL_TERMINATE_CB(_SolverTerminateCallback)), (IntPtr)_SolverTerminateUserHandle);
     }
@@ -1239,7 +1253,7 @@ namespace Zalrivio.OptiMax
     {
     }
 
-    private void FillOptiMaxModel(string modelFilename, StringBuilder logText)
+    private bool FillOptiMaxModel(string modelFilename, StringBuilder logText)
     {
       // Only the bare file name is kept and ".gdx" is added, so the file is looked up relative to
       // the current directory. For example, "C:\m\trans.gms" becomes "trans.gdx".
@@ -1261,6 +1275,8 @@ namespace Zalrivio.OptiMax
 
       retVal = gdx.GdxOpenRead(gdxFilename);
       logText.Append(@"file=" + gdxFilename + "\r\n");
+      if (retVal == 0)
+        return false;
 
       gdx.GdxSystemInfo(out symbolsCount, out uelsCount);
       logText.Append(@"symbols=" + symbolsCount + @" uels=" + uelsCount + "\r\n");
@@ -1350,6 +1366,7 @@ namespace Zalrivio.OptiMax
       retVal = gdx.GdxClose();
 
       FillOptiMaxSolution(gdx, logText);
+      return true;
     }
 
     #endregion

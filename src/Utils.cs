@@ -76,10 +76,7 @@ namespace Zalrivio.OptiMax {
 
     public static bool _containsReturn(string str) {
       char[] separators = new char[] { '\n', '\r' };
-      // IndexOfAny returns 0 when the first character is a separator, and the test is "> 0", so a
-      // string that starts with a line break reports false; only breaks after the first character
-      // count.
-      if (str.IndexOfAny(separators) > 0) {
+      if (str.IndexOfAny(separators) >= 0) {
         return true;
       }
       return false;
@@ -87,20 +84,17 @@ namespace Zalrivio.OptiMax {
 
     public static bool _containsWhitespace(string str) {
       char[] separators = new char[] { ' ', '\t', '\n', '\r' };
-      // Whitespace in the first character is not detected, because a match at position 0 fails the
-      // "> 0" test; for example " a" gives false and "a b" gives true.
-      if (str.IndexOfAny(separators) > 0) {
+      if (str.IndexOfAny(separators) >= 0) {
         return true;
       }
       return false;
     }
 
     public static bool _containsDelimiter(string str) {
-      // Any of these characters after the first position makes the caller wrap the text in double
-      // quotes; for example "a,b" and "x y" are quoted, but ",ab" is not, because a match at
-      // position 0 fails the "> 0" test.
+      // Any of these characters makes the caller wrap the text in double quotes; for example
+      // "a,b", "x y" and ",ab" are quoted.
       char[] separators = new char[] { '.', ',', ';', '-', ' ', '\t', '\n', '\r' };
-      if (str.IndexOfAny(separators) > 0) {
+      if (str.IndexOfAny(separators) >= 0) {
         return true;
       }
       return false;
@@ -241,7 +235,7 @@ namespace Zalrivio.OptiMax {
       foreach (string item in strArray) {
         str = item;
         // This test is always true for a non-null element of a string array, so any element with a
-        // delimiter after its first character gets quoted.
+        // delimiter gets quoted.
         if (_isStringType(item)) {
           if (_containsDelimiter(str)) {
             str = '"' + str + '"';
@@ -635,7 +629,7 @@ namespace Zalrivio.OptiMax {
       object dataValue;
       foreach (object dataObj in dataValues) {
         dataValue = dataObj;
-        if (_isEnumerableType(subEnum.Current)) {
+        if (hasSubscripts && _isEnumerableType(subEnum.Current)) {
           foreach (object item in (IEnumerable)subEnum.Current) {
             valStr = item.ToString();
             if (_isStringType(item) || _isStringType(valStr)) {

@@ -674,18 +674,18 @@ namespace Zalrivio.OptiMax
         {
             // NonzeroVariables and Nonzeros each build a new view over the same handle, with the
             // vector's zero tolerance.
-            get { return new VectorNonzeroVariables(_hVector, _model, _zeroTol); }
+            get { return _view(new VectorNonzeroVariables(_hVector, _model, _zeroTol)); }
         }
         public VectorNonzeroVariables Nonzeros
         {
-            get { return new VectorNonzeroVariables(_hVector, _model, _zeroTol); }
+            get { return _view(new VectorNonzeroVariables(_hVector, _model, _zeroTol)); }
         }
         public VectorVariables Variables
         {
-            get { return new VectorVariables(_hVector, _model); }
+            get { return _view(new VectorVariables(_hVector, _model)); }
         }
         public int Count { get { return Mpllib.VectorGetElementCount(_hVector); } }
-        public string Declaration { get { return Mpllib.VectorGetDeclaration(_hVector); } }
+        public string Declaration { get { return base.Declaration; } }
         /// <summary>
         /// The bound, coefficient, init, priority and stage setters apply one value to every
         /// element in a single library call. They are write-only.
@@ -704,7 +704,7 @@ namespace Zalrivio.OptiMax
                 Mpllib.VarVectorSetLowerBound(_hVector, value);
             }
         }
-        public string Name { get { return Mpllib.VectorGetName(_hVector); } }
+        public string Name { get { return base.Name; } }
         /// <summary>
         /// This count uses the library's default tolerance, unlike NonzeroVariables.Count, which
         /// passes _zeroTol.

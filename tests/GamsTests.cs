@@ -57,6 +57,11 @@ namespace Zalrivio.OptiMax.Tests
             var missing = new StringBuilder();
             new GamsCmd().RunGams("\"no-such-model.gms\"", missing);
             Assert.Contains("Could not open input file no-such-model.gms", missing.ToString());
+
+            var optimax = new OptiMax();
+            Model model = optimax.Models.Add("missing", LanguageType.GAMS);
+            model.ReadModel("no-result-model.gms");
+            Assert.Equal(ResultType.FileNotFound, model.Solve(optimax.Solvers.Add("GLPK")));
         }
     }
 }

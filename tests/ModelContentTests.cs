@@ -236,6 +236,26 @@ namespace Zalrivio.OptiMax.Tests
         }
 
         [Fact]
+        public void NonMplModelKeepsItsVectorsConstantsAndStrings()
+        {
+            Model model = new OptiMax().Models.Add("own", LanguageType.GAMS);
+            model.ConstraintVectors.Add("cap[i]");
+            model.VariableVectors.Add("make[i]");
+            model.DataVectors.Add("cost[i]");
+            model.DataVectors.AddSparse("demand[i]", new ArrayList { 1, 2 }, new ArrayList { 3.0, 4.0 });
+            Assert.Equal((1, 1, 2), (model.ConstraintVectors.Locate("cap"), model.VariableVectors.Locate("MAKE"), model.DataVectors.Locate("demand")));
+            Assert.Equal("cap[i]", model.ConstraintVectors.ToString());
+            Assert.Equal("make[i]", model.VariableVectors["make"].Declaration);
+            Assert.Equal(2, model.DataVectors.Count);
+
+            Assert.Equal((1, 2), (model.DataConstants.Add("a").ConstNr, model.DataConstants.Add("b").ConstNr));
+            Assert.Equal((1, 2), (model.DataStrings.Add("s").StringNr, model.DataStrings.Add("t").StringNr));
+
+            var below = new Constraint(1, model) { Type = ConstraintType.LessThan, RHSValue = -5 };
+            Assert.Equal((-1E+32, -5.0), (below.LowerBound, below.UpperBound));
+        }
+
+        [Fact]
         public void SymbolsListEverythingAdded()
         {
             Model model = NewModel();

@@ -114,6 +114,17 @@ namespace Zalrivio.OptiMax.Tests
             Assert.Equal(2, make.NonzeroVariables.Count);
             Assert.Equal(2, limit["b"].Activity, 6);
             Assert.Equal("limit[a]", model.ConstraintVectors["limit"].Constraints.Cast<Constraint>().First().Name);
+
+            VectorConstraints view = ConstraintsOfATemporaryVector(model);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Equal(2, view.Cast<Constraint>().Count());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static VectorConstraints ConstraintsOfATemporaryVector(Model model)
+        {
+            return model.ConstraintVectors["limit"].Constraints;
         }
 
         [Fact]

@@ -316,9 +316,9 @@ namespace Zalrivio { namespace OptiMax {
                 if (_lang == LanguageType.MPL)
                 { 
 					int typeVal = Mpllib.IndexGetType(_hModel, _indexNr);
-					// Only engine values 1 to 11 are mapped. Anything else, including Event (12),
-					// comes back as Unknown.
-					if (typeVal >= 1 && typeVal <= 11)
+					// Only engine values 1 to 12 (Event) are mapped. Anything else comes back as
+					// Unknown.
+					if (typeVal >= 1 && typeVal <= 12)
 					{
 						return (IndexType)typeVal;
 					}
