@@ -118,9 +118,8 @@ namespace Zalrivio.OptiMax
         /// <param name="logText">Text to be written to the log file.</param>
         public void ReadModel(string modelFilename, StringBuilder logText)
         {
-            // The file name is sent unquoted, so a name with spaces reaches the process as
-            // separate words.
-            AmplCommand("model " + modelFilename, logText);
+            // The file name is sent in double quotes, so a name with spaces stays one name.
+            AmplCommand("model \"" + modelFilename + "\"", logText);
         }
 
         /// <summary>
@@ -130,7 +129,7 @@ namespace Zalrivio.OptiMax
         /// <param name="logText">Text to be written to the log file.</param>
         public void ReadData(string dataFilename, StringBuilder logText)
         {
-            AmplCommand("data " + dataFilename, logText);
+            AmplCommand("data \"" + dataFilename + "\"", logText);
         }
 
         /// <summary>

@@ -43,6 +43,7 @@ namespace Zalrivio.OptiMax
 			GDX.Start();
 			// Reads standard output until GAMS closes it, so this call blocks while GAMS runs.
 			String logOut = GDX.StandardOutput.ReadToEnd();
+			GDX.Close();
 
 			logText.Append( logOut);
 		}

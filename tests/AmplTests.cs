@@ -9,12 +9,12 @@ namespace Zalrivio.OptiMax.Tests
         [Fact]
         public void AmplModelReadsModelAndDataIntoItsLog()
         {
-            string file = Path.Combine(Path.GetTempPath(), "diet.mod");
+            string file = Path.Combine(Path.GetTempPath(), "diet model.mod");
             File.WriteAllLines(file, new[] { "var x >= 0;", "maximize z: x;" });
             Model model = new OptiMax().Models.Add("diet", LanguageType.AMPL);
             Assert.Equal(ResultType.Success, model.ReadModel(file));
             Assert.Equal(ResultType.Success, model.ReadData(Path.Combine(Path.GetTempPath(), "no-such.dat")));
-            Assert.Contains("model " + file + ";", model.logText);
+            Assert.Contains("model \"" + file + "\";", model.logText);
             Assert.Contains(file + ": 2 lines read", model.logText);
             Assert.Contains("Can't open", model.logText);
         }

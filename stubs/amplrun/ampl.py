@@ -11,13 +11,15 @@ solver = "minos"
 
 def answer(cmd):
     global solver
-    m = re.match(r"^(model|data)\s+(.+?)\s*;$", cmd)
+    # A file name is quoted, or ends at the first blank, as AMPL reads it.
+    m = re.match(r"^(model|data)\s+(\"[^\"]*\"|'[^']*'|[^\s;\"']+)\s*;$", cmd)
     if m:
+        name = m.group(2).strip("\"'")
         try:
-            with open(m.group(2)) as f:
-                return "%s: %d lines read" % (m.group(2), len(f.read().splitlines()))
+            with open(name) as f:
+                return "%s: %d lines read" % (name, len(f.read().splitlines()))
         except OSError:
-            return "Can't open %s" % m.group(2)
+            return "Can't open %s" % name
     m = re.match(r"^options?\s+solver\s+(\S+?)\s*;$", cmd)
     if m:
         solver = m.group(1)
