@@ -573,7 +573,7 @@ namespace Zalrivio.OptiMax
 		public static extern IntPtr MPLSolverGetOption(IntPtr hSolver, Int32 OptionNr);
 
 		[DllImport("mpllib42.dll")]
-		public static extern Int32 MPLSolverGetOptionByID(IntPtr hSolver, Int32 OptionID);
+		public static extern IntPtr MPLSolverGetOptionByID(IntPtr hSolver, Int32 OptionID);
 
 		[DllImport("mpllib42.dll")]
 		public static extern IntPtr MPLSolverGetOptionByName(IntPtr hSolver, [In] string OptionName);

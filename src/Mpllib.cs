@@ -268,7 +268,7 @@ namespace Zalrivio.OptiMax {
         [DllImport("Mpllib.dll", EntryPoint="MPLValueIsNonzeroTol")]
         public static extern bool ValueIsNonzeroTol(double value, double zeroTol);
         [DllImport("Mpllib.dll", EntryPoint="MPLFreeNameStrAlloc")]
-        public static extern bool FreeNameStrAlloc(StringBuilder str);
+        public static extern bool FreeNameStrAlloc(IntPtr str);
 
         // Mpllib Functions
         [DllImport("Mpllib.dll", EntryPoint="MPLInitLibrary")]
@@ -1584,12 +1584,15 @@ namespace Zalrivio.OptiMax {
         }
 
         /// <summary>
-        /// The returned text is copied into a managed string. This wrapper does not release the
-        /// native allocation.
+        /// The returned text is copied into a managed string, and the native allocation is then
+        /// released.
         /// </summary>
         public static string VariableGetNameAlloc(IntPtr hModel, int VarNr)
         {
-            return Marshal.PtrToStringAnsi(_VariableGetNameAlloc(hModel, VarNr));
+            IntPtr str = _VariableGetNameAlloc(hModel, VarNr);
+            string result = Marshal.PtrToStringAnsi(str);
+            FreeNameStrAlloc(str);
+            return result;
         }    
 
         /// <summary>
@@ -1601,12 +1604,15 @@ namespace Zalrivio.OptiMax {
         }
 
         /// <summary>
-        /// The returned text is copied into a managed string. This wrapper does not release the
-        /// native allocation.
+        /// The returned text is copied into a managed string, and the native allocation is then
+        /// released.
         /// </summary>
         public static string ConstraintGetNameAlloc(IntPtr hModel, int ConNr)
         {
-            return Marshal.PtrToStringAnsi(_ConstraintGetNameAlloc(hModel, ConNr));
+            IntPtr str = _ConstraintGetNameAlloc(hModel, ConNr);
+            string result = Marshal.PtrToStringAnsi(str);
+            FreeNameStrAlloc(str);
+            return result;
         }
 
         public static string SymbolGetName(IntPtr hModel, int SymbolNr)
@@ -1635,12 +1641,15 @@ namespace Zalrivio.OptiMax {
         }
 
         /// <summary>
-        /// The returned text is copied into a managed string. This wrapper does not release the
-        /// native allocation.
+        /// The returned text is copied into a managed string, and the native allocation is then
+        /// released.
         /// </summary>
         public static string IndexElementGetSubscrStrAlloc(IntPtr hModel, int IndexNr, int ElementNr)
         {
-            return Marshal.PtrToStringAnsi(_IndexElementGetSubscrStrAlloc(hModel, IndexNr, ElementNr));
+            IntPtr str = _IndexElementGetSubscrStrAlloc(hModel, IndexNr, ElementNr);
+            string result = Marshal.PtrToStringAnsi(str);
+            FreeNameStrAlloc(str);
+            return result;
         }
 
         public static string IndexElementGetFullSubscrStr(IntPtr hModel, int IndexNr, int ElementNr)
@@ -1649,12 +1658,15 @@ namespace Zalrivio.OptiMax {
         }
 
         /// <summary>
-        /// The returned text is copied into a managed string. This wrapper does not release the
-        /// native allocation.
+        /// The returned text is copied into a managed string, and the native allocation is then
+        /// released.
         /// </summary>
         public static string IndexElementGetFullSubscrStrAlloc(IntPtr hModel, int IndexNr, int ElementNr)
         {
-            return Marshal.PtrToStringAnsi(_IndexElementGetFullSubscrStrAlloc(hModel, IndexNr, ElementNr));
+            IntPtr str = _IndexElementGetFullSubscrStrAlloc(hModel, IndexNr, ElementNr);
+            string result = Marshal.PtrToStringAnsi(str);
+            FreeNameStrAlloc(str);
+            return result;
         }
 
         /// <summary>
@@ -1666,12 +1678,15 @@ namespace Zalrivio.OptiMax {
         }
 
         /// <summary>
-        /// The returned text is copied into a managed string. This wrapper does not release the
-        /// native allocation.
+        /// The returned text is copied into a managed string, and the native allocation is then
+        /// released.
         /// </summary>
         public static string IndexSubscrNrGetValueStrAlloc(IntPtr hModel, int IndexNr, int ElementNr, int SubscrDimNr)
         {
-            return Marshal.PtrToStringAnsi(_IndexSubscrNrGetValueStrAlloc(hModel, IndexNr, ElementNr, SubscrDimNr));
+            IntPtr str = _IndexSubscrNrGetValueStrAlloc(hModel, IndexNr, ElementNr, SubscrDimNr);
+            string result = Marshal.PtrToStringAnsi(str);
+            FreeNameStrAlloc(str);
+            return result;
 
         }
 
@@ -1681,12 +1696,15 @@ namespace Zalrivio.OptiMax {
         }
 
         /// <summary>
-        /// The returned text is copied into a managed string. This wrapper does not release the
-        /// native allocation.
+        /// The returned text is copied into a managed string, and the native allocation is then
+        /// released.
         /// </summary>
         public static string IndexSubscrNameGetValueStrAlloc(IntPtr hModel, int IndexNr, int ElementNr, string IndexName)
         {
-            return Marshal.PtrToStringAnsi(_IndexSubscrNameGetValueStrAlloc(hModel, IndexNr, ElementNr, IndexName));
+            IntPtr str = _IndexSubscrNameGetValueStrAlloc(hModel, IndexNr, ElementNr, IndexName);
+            string result = Marshal.PtrToStringAnsi(str);
+            FreeNameStrAlloc(str);
+            return result;
         }
 
         public static string DataConstantGetName(IntPtr hModel, int ConstNr)
@@ -1739,12 +1757,15 @@ namespace Zalrivio.OptiMax {
         }
 
         /// <summary>
-        /// The returned text is copied into a managed string. This wrapper does not release the
-        /// native allocation.
+        /// The returned text is copied into a managed string, and the native allocation is then
+        /// released.
         /// </summary>
         public static string SubscriptGetValueStrAlloc(IntPtr hSubscr, int DimNr)
         {
-            return Marshal.PtrToStringAnsi(_SubscriptGetValueStrAlloc(hSubscr, DimNr));
+            IntPtr str = _SubscriptGetValueStrAlloc(hSubscr, DimNr);
+            string result = Marshal.PtrToStringAnsi(str);
+            FreeNameStrAlloc(str);
+            return result;
         }
     }
 }
