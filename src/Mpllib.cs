@@ -1575,6 +1575,14 @@ namespace Zalrivio.OptiMax {
             return Marshal.PtrToStringAnsi(_SolutionGetResultString(hModel));
         }
 
+        // Copies a string that an Alloc call handed over, then releases the native allocation.
+        private static string _copyAndFreeAllocStr(IntPtr str)
+        {
+            string result = Marshal.PtrToStringAnsi(str);
+            FreeNameStrAlloc(str);
+            return result;
+        }
+
         /// <summary>
         /// VarNr is the library's variable number, not the solver column number.
         /// </summary>
@@ -1589,10 +1597,7 @@ namespace Zalrivio.OptiMax {
         /// </summary>
         public static string VariableGetNameAlloc(IntPtr hModel, int VarNr)
         {
-            IntPtr str = _VariableGetNameAlloc(hModel, VarNr);
-            string result = Marshal.PtrToStringAnsi(str);
-            FreeNameStrAlloc(str);
-            return result;
+            return _copyAndFreeAllocStr(_VariableGetNameAlloc(hModel, VarNr));
         }    
 
         /// <summary>
@@ -1609,10 +1614,7 @@ namespace Zalrivio.OptiMax {
         /// </summary>
         public static string ConstraintGetNameAlloc(IntPtr hModel, int ConNr)
         {
-            IntPtr str = _ConstraintGetNameAlloc(hModel, ConNr);
-            string result = Marshal.PtrToStringAnsi(str);
-            FreeNameStrAlloc(str);
-            return result;
+            return _copyAndFreeAllocStr(_ConstraintGetNameAlloc(hModel, ConNr));
         }
 
         public static string SymbolGetName(IntPtr hModel, int SymbolNr)
@@ -1646,10 +1648,7 @@ namespace Zalrivio.OptiMax {
         /// </summary>
         public static string IndexElementGetSubscrStrAlloc(IntPtr hModel, int IndexNr, int ElementNr)
         {
-            IntPtr str = _IndexElementGetSubscrStrAlloc(hModel, IndexNr, ElementNr);
-            string result = Marshal.PtrToStringAnsi(str);
-            FreeNameStrAlloc(str);
-            return result;
+            return _copyAndFreeAllocStr(_IndexElementGetSubscrStrAlloc(hModel, IndexNr, ElementNr));
         }
 
         public static string IndexElementGetFullSubscrStr(IntPtr hModel, int IndexNr, int ElementNr)
@@ -1663,10 +1662,7 @@ namespace Zalrivio.OptiMax {
         /// </summary>
         public static string IndexElementGetFullSubscrStrAlloc(IntPtr hModel, int IndexNr, int ElementNr)
         {
-            IntPtr str = _IndexElementGetFullSubscrStrAlloc(hModel, IndexNr, ElementNr);
-            string result = Marshal.PtrToStringAnsi(str);
-            FreeNameStrAlloc(str);
-            return result;
+            return _copyAndFreeAllocStr(_IndexElementGetFullSubscrStrAlloc(hModel, IndexNr, ElementNr));
         }
 
         /// <summary>
@@ -1683,10 +1679,7 @@ namespace Zalrivio.OptiMax {
         /// </summary>
         public static string IndexSubscrNrGetValueStrAlloc(IntPtr hModel, int IndexNr, int ElementNr, int SubscrDimNr)
         {
-            IntPtr str = _IndexSubscrNrGetValueStrAlloc(hModel, IndexNr, ElementNr, SubscrDimNr);
-            string result = Marshal.PtrToStringAnsi(str);
-            FreeNameStrAlloc(str);
-            return result;
+            return _copyAndFreeAllocStr(_IndexSubscrNrGetValueStrAlloc(hModel, IndexNr, ElementNr, SubscrDimNr));
 
         }
 
@@ -1701,10 +1694,7 @@ namespace Zalrivio.OptiMax {
         /// </summary>
         public static string IndexSubscrNameGetValueStrAlloc(IntPtr hModel, int IndexNr, int ElementNr, string IndexName)
         {
-            IntPtr str = _IndexSubscrNameGetValueStrAlloc(hModel, IndexNr, ElementNr, IndexName);
-            string result = Marshal.PtrToStringAnsi(str);
-            FreeNameStrAlloc(str);
-            return result;
+            return _copyAndFreeAllocStr(_IndexSubscrNameGetValueStrAlloc(hModel, IndexNr, ElementNr, IndexName));
         }
 
         public static string DataConstantGetName(IntPtr hModel, int ConstNr)
@@ -1762,10 +1752,7 @@ namespace Zalrivio.OptiMax {
         /// </summary>
         public static string SubscriptGetValueStrAlloc(IntPtr hSubscr, int DimNr)
         {
-            IntPtr str = _SubscriptGetValueStrAlloc(hSubscr, DimNr);
-            string result = Marshal.PtrToStringAnsi(str);
-            FreeNameStrAlloc(str);
-            return result;
+            return _copyAndFreeAllocStr(_SubscriptGetValueStrAlloc(hSubscr, DimNr));
         }
     }
 }
