@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace Zalrivio { namespace OptiMax {
+namespace Zalrivio.OptiMax {
 
     /// <summary>
     /// Collection of variable vectors in a model. Under MPL the native engine holds the vectors and
@@ -8,16 +8,16 @@ namespace Zalrivio { namespace OptiMax {
     /// </summary>
     public class VariableVectors : System.Collections.IEnumerable
     {
-        private Zalrivio.OptiMax.Model _model;
-        private IntPtr                _hModel;
-        private Zalrivio.OptiMax.LanguageType _lang;
-        private List<Zalrivio.OptiMax.VariableVector> _list;
+        private Model _model;
+        private IntPtr _hModel;
+        private LanguageType _lang;
+        private List<VariableVector> _list;
 
         public VariableVectors(Model model)
         {
             _model  = model;
             _hModel = model.hModel;
-            _lang   = (Zalrivio.OptiMax.LanguageType)model.lang;
+            _lang   = model.lang;
             // The list is created only for non-MPL models, so every non-MPL branch below relies on
             // it being non-null, and MPL branches must never touch it.
             if (_lang != LanguageType.MPL)
@@ -73,26 +73,26 @@ namespace Zalrivio { namespace OptiMax {
 
 
         //---------------------------Add--------------------------
-        public Zalrivio.OptiMax.VariableVector Add(string varDecl, VariableType varType)
+        public VariableVector Add(string varDecl, VariableType varType)
         {
             string    varAttr = "";
             return    this.Add(varDecl, varAttr, varType);
         }
 
-        public Zalrivio.OptiMax.VariableVector Add(string varDecl, string varAttr)
+        public VariableVector Add(string varDecl, string varAttr)
         {
             VariableType varType = VariableType.Continuous;
             return      this.Add(varDecl, varAttr, varType);
         }
 
-        public Zalrivio.OptiMax.VariableVector Add(string varDecl)
+        public VariableVector Add(string varDecl)
         {
             string       varAttr = "";
             VariableType varType = VariableType.Continuous;
             return       this.Add(varDecl, varAttr, varType);
         }
 
-        public Zalrivio.OptiMax.VariableVector Add(string varDecl, 
+        public VariableVector Add(string varDecl, 
             VariableType varType, string varAttr)
         {
             return  this.Add(varDecl, varAttr, varType);
@@ -102,7 +102,7 @@ namespace Zalrivio { namespace OptiMax {
         /// All other Add overloads end here; the shorter ones default to an empty attribute and
         /// Continuous type.
         /// </summary>
-        public Zalrivio.OptiMax.VariableVector Add(string varDecl, 
+        public VariableVector Add(string varDecl, 
             string varAttr, VariableType varType)
         {
             switch (_lang)
@@ -123,14 +123,14 @@ namespace Zalrivio { namespace OptiMax {
                    }
                     else
                     {
-                        return new Zalrivio.OptiMax.VariableVector(hVect, _model);
+                        return new VariableVector(hVect, _model);
                    }
                 default:
                     string    vectorName = this._getVectorName(varDecl);
                     // Local vectors are numbered from one, so the new vector takes Count+1 before
                     // it is added. Example: with two vectors stored, the new one gets 3.
-                    Zalrivio.OptiMax.VariableVector newVect =
-                        new Zalrivio.OptiMax.VariableVector(this.Count+1,_model,vectorName,varDecl);
+                    VariableVector newVect =
+                        new VariableVector(this.Count+1,_model,vectorName,varDecl);
                     _list.Add(newVect);
                     return newVect;
                  }
@@ -164,7 +164,7 @@ namespace Zalrivio { namespace OptiMax {
             }
         }
         //---------------------------Item Number--------------------------
-        public Zalrivio.OptiMax.VariableVector this[int varVectNumber]
+        public VariableVector this[int varVectNumber]
         {
             get
             {
@@ -176,7 +176,7 @@ namespace Zalrivio { namespace OptiMax {
                 switch (_lang)
                 {
                     case LanguageType.MPL:
-                        return new Zalrivio.OptiMax.VariableVector(
+                        return new VariableVector(
                             varVectNumber, _model);
                     default :
                         return _list[varVectNumber-1];
@@ -185,7 +185,7 @@ namespace Zalrivio { namespace OptiMax {
         }
 
         //---------------------------Item Name--------------------------
-        public Zalrivio.OptiMax.VariableVector this[string varVectName]
+        public VariableVector this[string varVectName]
         {
             get
             {
@@ -246,7 +246,7 @@ namespace Zalrivio { namespace OptiMax {
         {
             if (this.Count == 0) return "No Variable Vectors defined";
             System.Text.StringBuilder result = new System.Text.StringBuilder();
-            foreach (Zalrivio.OptiMax.VariableVector varVect in this)
+            foreach (VariableVector varVect in this)
             {
                 result.Append(varVect.Declaration + "\r\n");
             }
@@ -255,4 +255,4 @@ namespace Zalrivio { namespace OptiMax {
             return result.ToString(0, result.Length - 2);
         }
    }
-}}
+}

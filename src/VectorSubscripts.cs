@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace Zalrivio { namespace OptiMax {
+namespace Zalrivio.OptiMax {
 
 	/// <summary>
 	/// Index sets forming the domain of one vector. All data comes from the engine through the
@@ -91,7 +91,7 @@ namespace Zalrivio { namespace OptiMax {
         {
             if (this.Count == 0) return "No Vector Domains defined";
             System.Text.StringBuilder result = new System.Text.StringBuilder();
-            foreach (Zalrivio.OptiMax.IndexSet indexSet in this)
+            foreach (IndexSet indexSet in this)
             {
                 result.Append(indexSet.Name + "\r\n");
             }
@@ -115,7 +115,7 @@ namespace Zalrivio { namespace OptiMax {
 		private IntPtr _hModel   = IntPtr.Zero;
 		private int    _dimNr;
         private int    _indexNr;
-        Zalrivio.OptiMax.LanguageType _lang;
+        LanguageType _lang;
         public VectorSubscript(int dimNr, IntPtr hVector, Model model)
         {
             _dimNr      = dimNr;
@@ -126,7 +126,7 @@ namespace Zalrivio { namespace OptiMax {
             _indexNr    = Mpllib.VectorDomainGetIndexNr(hVector, dimNr);
             _model      = model;
             _hModel     = model.hModel;
-            _lang       = (Zalrivio.OptiMax.LanguageType)model.lang;
+            _lang       = model.lang;
         }
 
         public IndexSet IndexSet
@@ -136,7 +136,7 @@ namespace Zalrivio { namespace OptiMax {
                 switch (_lang)
                 {
                     case LanguageType.MPL:
-                        return new Zalrivio.OptiMax.IndexSet(_indexNr, _model);
+                        return new IndexSet(_indexNr, _model);
                     default :
                         return null;
                 }
@@ -323,7 +323,7 @@ namespace Zalrivio { namespace OptiMax {
 						return (IndexType)typeVal;
 					}
 				}
-				return Zalrivio.OptiMax.IndexType.Unknown;
+				return IndexType.Unknown;
 			}
 		}
 
@@ -378,8 +378,8 @@ namespace Zalrivio { namespace OptiMax {
 		private Model  _model;
         private string _vectName;
         private string _collectName;
-        Zalrivio.OptiMax.LanguageType _lang;
-        List<Zalrivio.OptiMax.VectorSubscript>  _subscrList;
+        LanguageType _lang;
+        List<VectorSubscript>  _subscrList;
 
         public VectorSubscripts(IntPtr hVector, Model model)
 		{
@@ -388,9 +388,9 @@ namespace Zalrivio { namespace OptiMax {
             _hModel     = model.hModel;
             _vectName   = Mpllib.VectorGetName(_hVector);
             _collectName = string.Format("'{0}' vector Subscripts", _vectName);
-            _lang       = (Zalrivio.OptiMax.LanguageType)model.lang;
+            _lang       = model.lang;
 
-            _subscrList = new List<Zalrivio.OptiMax.VectorSubscript>();
+            _subscrList = new List<VectorSubscript>();
             if (_lang == LanguageType.MPL)
             {
                 // The list is sized once from the engine. Count later asks the engine again, so
@@ -399,7 +399,7 @@ namespace Zalrivio { namespace OptiMax {
                 int _subscrCount = Mpllib.VectorGetSubscriptCount(_hVector);
                 for (int i = 0; i < _subscrCount; i++)
                 {
-                    _subscrList.Add(new Zalrivio.OptiMax.VectorSubscript(i + 1, _hVector, _model));
+                    _subscrList.Add(new VectorSubscript(i + 1, _hVector, _model));
                 }
             }
         }
@@ -441,7 +441,7 @@ namespace Zalrivio { namespace OptiMax {
             }
         }
         //--------------------Item Number-------------------------
-        public Zalrivio.OptiMax.VectorSubscript this[int indexNumber]
+        public VectorSubscript this[int indexNumber]
         {
             get
             {
@@ -452,7 +452,7 @@ namespace Zalrivio { namespace OptiMax {
         }
 
         //---------------------------Item Name--------------------------
-        public Zalrivio.OptiMax.VectorSubscript this[string indexName]
+        public VectorSubscript this[string indexName]
         {
             get
             {
@@ -512,230 +512,4 @@ namespace Zalrivio { namespace OptiMax {
             return result.ToString(0, result.Length - 2);
         }
     }
-    public enum AlgType
-	{
-		Unknown = 0,
-		Simplex = 1,
-		Barrier = 2,
-		MIP = 3
-	}
-
-	public enum AmplBranchImage
-	{
-		FolderClosed = 0,
-		FolderOpen = 1,
-		FolderSelect = 2,
-		ParamsRed = 3,
-		ConstraintPurple = 4,
-		SetsBlue = 5,
-		ObjectCyan = 6,
-		VariableGreen = 7
-	}
-
-	public enum ConstraintType
-	{
-		Unknown = 0,
-		LessThan = 1,
-		GreaterThan = 2,
-		Equal = 3,
-		Ranged = 4
-	}
-
-	public enum CountType
-	{
-		Unknown = 0,
-		Lines = 1,
-		Variables = 2,
-		Constraints = 3,
-		Nonzeros = 4,
-		Integers = 5
-	}
-
-	public enum DataType
-	{
-		Unknown = 0,
-		Dense = 1,
-		Sparse = 2,
-		Random = 3,
-		Prob = 4
-	}
-
-	public enum DataValueType
-	{
-		Unknown = 0,
-		Integer = 1,
-		Float = 2,
-		String = 3,
-		Other = 4
-	}
-
-	public enum FileType
-	{
-		Unknown = 0,
-		Model = 1
-	}
-
-	public enum HeaderType
-	{
-		Unknown = 0,
-		HeaderStr = 1,
-		SubHeader = 2,
-		SubExtra = 3,
-		SubNoMsg = 4,
-		SubClear = 5
-	}
-
-	public enum IndexType
-	{
-		Unknown = 0,
-		NumRange = 1,
-		NameRange = 2,
-		NumSet = 3,
-		NameSet = 4,
-		MultiDim = 5,
-		Function = 6,
-		Stage = 7,
-		Stagemap = 8,
-		Scenario = 9,
-		Indep = 10,
-		Outcome = 11,
-		Event = 12
-	}
-
-	public enum InputFileType
-	{
-		Unknown = 0,
-		Mps = 1,
-		Cplex = 2,
-		Lindo = 3,
-		Xa = 4,
-		TSimplex = 5,
-		Mpl = 6,
-		Gams = 7,
-		Ampl = 8,
-		OptML = 9,
-		Matlab = 10,
-		CDef = 11
-	}
-
-	public enum LanguageType
-	{
-		Unknown = 0,
-		MPL = 1,
-		AMPL = 2,
-		GAMS = 3
-	}
-
-	public enum MsgType
-	{
-		Unknown = 0,
-		Status = 1,
-		Input = 2,
-		NLTrees = 3,
-		Memory = 4,
-		ModelStat = 5,
-		Perform = 6,
-		PerfStat = 7,
-		Warning = 8,
-		Error = 9,
-		Debug = 10,
-		DBConn = 11,
-		DBOdbc = 12,
-		DBSQL = 13,
-		DBWarn = 14,
-		DBError = 15,
-        SolDos = 16
-   }
-
-	public enum ObjectSense
-	{
-		Unknown = 0,
-		Minimize = 1,
-		Maximize = 2
-	}
-
-	public enum OptionType
-	{
-		Unknown = 0,
-		OnOff = 1,
-		List = 2,
-		Int = 3,
-		Real = 4,
-		String = 5
-	}
-
-	public enum ResultType
-	{
-		/// <summary>
-		/// Success is 0 and Unknown is -1, so a zero result cannot be read as "unknown" here.
-		/// </summary>
-		Unknown = -1,
-		Success = 0,
-		Cancelled = 1,
-		ParserError = 2,
-		FileNotFound = 3,
-		NoSolution = 4,
-		DosSolver = 5,
-		GenDosFailed = 6,
-		NoVariables = 7,
-		SolvStoreFailed = 8,
-		LoadProbFailed = 9,
-		SolveFailed = 10,
-		GetSolFailed = 11,
-		ExportFailed = 12,
-        SolverNotAvail = 13,
-        NoServerLic = 14,
-        InvalidModel = 15
-	}
-
-	public enum SolverType
-	{
-		Unknown = 0,
-		CPLEX = 1,
-		GUROBI = 2,
-		XPRESS = 3,
-		/// <summary>
-		/// Solver codes are grouped in bands of ten and are not contiguous, so values must not be
-		/// treated as a dense range.
-		/// </summary>
-		CoinMP = 11,
-		GLPK = 12,
-		LPSolve = 13,
-		SULUM = 21,
-		MOSEK = 22,
-		LINDO = 23,
-		XA = 24,
-		FortMP = 31,
-		MOPS = 32,
-		OSL = 33,
-		CONOPT = 41,
-		KNITRO = 42,
-		IPOPT = 43,
-		LGO = 51
-	}
-
-	public enum SymbolType
-	{
-		Unknown = 0,
-		IndexSet = 1,
-		DataConst = 2,
-		DataString = 3,
-		DataVect = 4,
-		Macro = 5,
-		MacroVect = 6,
-		PlainVar = 7,
-		VarVect = 8,
-		Objective = 9,
-		PlainCon = 10,
-		ConVect = 11
-	}
-
-	public enum VariableType
-	{
-		Unknown = 0,
-		Continuous = 1,
-		Integer = 2,
-		Binary = 3,
-		Free = 4
-	}
-}}
+}
