@@ -1334,7 +1334,7 @@ namespace Zalrivio.OptiMax
 		}
 
 		[DllImport("mpllib42.dll")]
-		public static extern Int32 MPLModelGetErrorPathnameBuf(IntPtr hModell, [Out] StringBuilder Pathname, Int32 BufLen);
+		public static extern Int32 MPLModelGetErrorPathnameBuf(IntPtr hModel, [Out] StringBuilder Pathname, Int32 BufLen);
 		#endregion
 
 		#region MPLMatrixGetTitle
