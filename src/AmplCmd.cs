@@ -82,8 +82,7 @@ namespace Zalrivio.OptiMax
             {
                 result = _amplRun.Output(out kind, out msg, out len);
                 // Only the log copy gets Windows line endings; msgLines keeps the raw "\n" text.
-                string msg2 = msg.Replace("\n", "\r\n");
-                logText.Append("\r\n" + msg2);
+                logText.Append("\r\n" + msg.Replace("\n", "\r\n"));
                 // Collects every block the command produced, so msgLines holds the whole reply and
                 // not only the last block.
                 msgLines = msgLines + msg;

@@ -755,8 +755,7 @@ namespace Zalrivio.OptiMax
 			// Only the text before the first '[' is kept as the name. A declaration without
 			// brackets is used whole as the name.
 			int spaceIndex = declaration.IndexOf("[");
-			string name = (spaceIndex < 0 ?  declaration : declaration.Substring(0, spaceIndex));
-			return name;
+			return (spaceIndex < 0 ?  declaration : declaration.Substring(0, spaceIndex));
 		}
 
 		#region Add method helpers

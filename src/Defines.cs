@@ -78,14 +78,14 @@ namespace Zalrivio.OptiMax {
 				// Valid indexes run from 1 to Count, so index 1 reads the first element of the
 				// list.
 				Utils._validateCollectIndexIntRange( condDirNumber, "Defines", 1, this.Count);
-				return (String) _defines[condDirNumber - 1];
+				return _defines[condDirNumber - 1];
 			}
 		}
 
 		public String this[string condDirName] {
 			get {
 				foreach ( String sp in _defines)
-					if (condDirName == sp) return (String) sp;
+					if (condDirName == sp) return sp;
 				// Reached only when no entry matches; "" is returned only if this call does not
 				// throw.
 				Utils._validateCollectIndexStrName( condDirName, "Defines", "define", false);
@@ -106,7 +106,7 @@ namespace Zalrivio.OptiMax {
 		System.Collections.IEnumerator IEnumerable.GetEnumerator()
 		{
 			foreach ( String sp in _defines)
-				yield return (object)sp;
+				yield return sp;
 		} // GetEnumerator()
 
 

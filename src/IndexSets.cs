@@ -304,9 +304,7 @@ namespace Zalrivio.OptiMax
     /// </summary>
     public IndexSet Add(string indexDecl, IEnumerable elementList, string indexAttr, IndexType indexType) 
     {
-      string str1 = Utils._buildIndexElementListString(elementList, _wrapPos);
-      string str2 = "(" + str1 + ")";
-      return Add(indexDecl, str2, indexAttr, indexType);
+      return Add(indexDecl, "(" + Utils._buildIndexElementListString(elementList, _wrapPos) + ")", indexAttr, indexType);
     }
 
     public IndexSet Add(string indexDecl, IEnumerable elementList, string indexAttr)
@@ -384,12 +382,12 @@ namespace Zalrivio.OptiMax
 
     public IndexSet AddNumRange(string indexDecl, int loRange, int hiRange, IndexType indexType)
     {
-      return Add(indexDecl,  (int)loRange,  (int)hiRange,  "",  indexType);
+      return Add(indexDecl, loRange, hiRange, "", indexType);
     }
 
     public IndexSet AddNumRange(string indexDecl, int loRange, int hiRange)
     {
-        return Add(indexDecl,  (int)loRange,  (int)hiRange,  "",  IndexType.NumRange);
+        return Add(indexDecl, loRange, hiRange, "", IndexType.NumRange);
     }
 
     public IndexSet AddNameRange(string indexDecl, string prefixStr, int loRange, int hiRange, string indexAttr,  IndexType indexType)
@@ -454,9 +452,7 @@ namespace Zalrivio.OptiMax
 
     public IndexSet AddNumSet(string indexDecl, IEnumerable elementList,  string indexAttr, IndexType indexType)
     {
-      string str1 = Utils._buildIndexElementListString(elementList, _wrapPos); 
-      string str2 = "("+str1+")"; 
-      return Add(indexDecl, str2, indexAttr, indexType);
+      return Add(indexDecl, "(" + Utils._buildIndexElementListString(elementList, _wrapPos) + ")", indexAttr, indexType);
     }
 
     /// <summary>
@@ -519,9 +515,7 @@ namespace Zalrivio.OptiMax
 
     public IndexSet AddNameSet(string indexDecl, IEnumerable nameList,  string indexAttr,  IndexType indexType) 
     {
-      string str1 = Utils._buildIndexElementListString(nameList, _wrapPos); 
-      string str2 = "("+str1+")"; 
-      return Add(indexDecl, str2, indexAttr, indexType);
+      return Add(indexDecl, "(" + Utils._buildIndexElementListString(nameList, _wrapPos) + ")", indexAttr, indexType);
     }
 
     public IndexSet AddNameSet(string indexDecl, IEnumerable nameList,  string indexAttr)
@@ -625,7 +619,7 @@ namespace Zalrivio.OptiMax
         return "No Index Sets defined";
 
       StringBuilder buf = new StringBuilder();
-      foreach (IndexSet item in (IEnumerable)this)
+      foreach (IndexSet item in this)
       {
         buf.Append(item.Declaration.PadRight(40) + "  <" + item.Type.ToString() + ">\r\n");
       }
@@ -790,7 +784,7 @@ namespace Zalrivio.OptiMax
         return "No Index Subscripts defined";
 
       StringBuilder buf = new StringBuilder();
-      foreach (IndexSubscript item in (IEnumerable)this)
+      foreach (IndexSubscript item in this)
       {
         buf.Append(item.ToString() + "\r\n");
       }

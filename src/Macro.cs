@@ -32,7 +32,7 @@ namespace Zalrivio.OptiMax
 
     public double Value 
     {
-      get { return (double) Mpllib.MacroGetValue(_hModel, _macroNr); }
+      get { return Mpllib.MacroGetValue(_hModel, _macroNr); }
     }
 
     public override string ToString() 

@@ -180,7 +180,7 @@ namespace Zalrivio.OptiMax {
             if (Count == 0)
                 return "No MPL Changed Options defined";
             StringBuilder strbld = new StringBuilder();
-            foreach (ModelOption option in (IEnumerable)this)
+            foreach (ModelOption option in this)
                 strbld.Append(option.ToString() + "\r\n");
             // Each entry is followed by a two-character line break, so dropping the last two
             // characters removes only the trailing break. This is reached only when Count is
@@ -253,7 +253,7 @@ namespace Zalrivio.OptiMax {
             if (Count == 0)
                 return "No MPL Options defined";
             StringBuilder strbld = new StringBuilder();
-            foreach (ModelOption option in (IEnumerable)this)
+            foreach (ModelOption option in this)
                    strbld.Append(option.ToString() + "\r\n");
             // The trailing line break of the last entry is cut off here. The empty case returns
             // earlier, so the buffer always holds at least one entry with its line break.

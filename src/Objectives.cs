@@ -184,7 +184,7 @@ namespace Zalrivio.OptiMax {
             if (Count == 0)
                 return "No Objectives defined";
             StringBuilder strbld = new StringBuilder();
-            foreach (Objective objective in (IEnumerable)this)
+            foreach (Objective objective in this)
                 strbld.Append(objective.ToString() + "\r\n");
             // This drops the line break after the last objective. A Count of zero returns earlier,
             // so Length is at least two here.

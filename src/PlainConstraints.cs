@@ -59,16 +59,14 @@ namespace Zalrivio.OptiMax
         private string _getConAttrArg(string conAttr)
         {
             if (conAttr.Length <= 0) return "";
-            string str = string.Format(", conAttr='{0}'", conAttr);
-            return str;
+            return string.Format(", conAttr='{0}'", conAttr);
         }
 
         private string _getConExprArg(string conExpr)
         {
             // Long expressions are cut to 40 characters plus "..." to keep the error message
             // short.
-            string str = string.Format(", conExpr='{0}'", conExpr.Length <= 40 ? conExpr : conExpr.Substring(0, 40) + "...");
-            return str;
+            return string.Format(", conExpr='{0}'", conExpr.Length <= 40 ? conExpr : conExpr.Substring(0, 40) + "...");
         }
 
         /// <summary>
@@ -134,8 +132,7 @@ namespace Zalrivio.OptiMax
         //OptiMax:public
         public int Locate(string conName)
         {
-            var conNr = Mpllib.PlainConstraintLocateName(_hModel, conName);
-            return conNr;
+            return Mpllib.PlainConstraintLocateName(_hModel, conName);
 
         }
 

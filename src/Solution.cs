@@ -127,7 +127,7 @@ namespace Zalrivio.OptiMax {
             strbld.Append(ResultString + ":\r\n\r\n");
             strbld.Append(_model.Matrix.ObjectName + " = ");
             strbld.Append(ObjectValue.ToString() + "\r\n\r\n");
-            foreach (Variable variable in (IEnumerable)NonzeroVariables)
+            foreach (Variable variable in NonzeroVariables)
                 strbld.Append(variable.ToString() + "\r\n");
             // The final two characters removed here may be the blank line after the objective
             // value when there are no nonzero variables. In that case the text ends with the

@@ -140,7 +140,7 @@ namespace Zalrivio.OptiMax {
                 return string.Format("No {0} Solver Changed Options defined",
                     _solver.Name);
             StringBuilder strbld = new StringBuilder();
-            foreach (SolverOption option in (IEnumerable)this)
+            foreach (SolverOption option in this)
                 strbld.Append(option.ToString() + "\r\n");
             // This cuts the final line break. With no changed options the method has already
             // returned, so there is at least one line to trim.

@@ -643,8 +643,7 @@ namespace Zalrivio.OptiMax {
         } else {
           for (int i = 0; i < indexCount; i++) {
             if (!hasSubscripts) {
-              string errMsg = "Not enough elements in the subscripts argument list";
-              return errMsg;
+              return "Not enough elements in the subscripts argument list";
             }
             valStr = subEnum.Current.ToString();
             // subEnum is the enumerator, never a string, so only the valStr test can be true here,

@@ -291,8 +291,7 @@ namespace Zalrivio.OptiMax {
           StringBuilder namebuf = new StringBuilder(1000);
 
           Mpllib.VariableGetNameBuf(_hModel, _varNr, namebuf, namebuf.Capacity);
-          string name = namebuf.ToString();
-          return name;
+          return namebuf.ToString();
         default:
           return _name;
         }

@@ -364,8 +364,7 @@ namespace Zalrivio.OptiMax
         {
             // Searches plain variable names only. Unlike the other collections, it returns the
             // library result unchanged.
-            int varNr = Mpllib.PlainVariableLocateName(_hModel, varName);
-            return varNr;
+            return Mpllib.PlainVariableLocateName(_hModel, varName);
         }
 
         // indexer
