@@ -250,37 +250,37 @@ namespace Zalrivio.OptiMax
     {
       switch (result)
       {
-        case 0: // MPL_SUCCESS
+        case Mpllib.RESULT_SUCCESS:
           return ResultType.Success;
-        case 1: // MPL_CANCELLED
+        case Mpllib.RESULT_PARSERCANCELED:
           return ResultType.Cancelled;
-        case 2: // MPL_PARSER_ERROR
+        case Mpllib.RESULT_PARSERERROR:
           return ResultType.ParserError;
-        case 3: // MPL_FILE_NOT_FOUND
+        case Mpllib.RESULT_PARSERNOFILE:
           return ResultType.FileNotFound;
-        case 4: // MPL_NO_SOLUTION
+        case Mpllib.RESULT_NOSOLUTION:
           return ResultType.NoSolution;
-        case 5: // MPL_DOS_SOLVER
+        case Mpllib.RESULT_DOSSOLVER:
           return ResultType.DosSolver;
-        case 6: // MPL_GEN_DOS_FAILED
+        case Mpllib.RESULT_GENDOSFAILED:
           return ResultType.GenDosFailed;
-        case 7: // MPL_NO_VARIABLES
+        case Mpllib.RESULT_NOVARIABLES:
           return ResultType.NoVariables;
-        case 8: // MPL_SOLVSTORE_FAILED
+        case Mpllib.RESULT_SOLVSTOREFAILED:
           return ResultType.SolvStoreFailed;
-        case 9: // MPL_LOAD_PROB_FAILED
+        case Mpllib.RESULT_LOADPROBFAILED:
           return ResultType.LoadProbFailed;
-        case 10: // MPL_SOLVE_FAILED
+        case Mpllib.RESULT_SOLVEFAILED:
           return ResultType.SolveFailed;
-        case 11: // MPL_GETSOL_FAILED
+        case Mpllib.RESULT_GETSOLFAILED:
           return ResultType.GetSolFailed;
-        case 12: // MPL_EXPORT_FAILED
+        case Mpllib.RESULT_EXPORTFAILED:
           return ResultType.ExportFailed;
-        case 13: // MPL_SOLVER_NOT_AVAIL
+        case Mpllib.RESULT_SOLVERNOTAVAIL:
           return ResultType.SolverNotAvail;
-        case 14: // MPL_NO_SERVER_LIC
+        case Mpllib.RESULT_NOSERVERLIC:
           return ResultType.NoServerLic;
-        case 15: // MPL_INVALID_MODEL
+        case Mpllib.RESULT_INVALIDMODEL:
           return ResultType.InvalidModel;
         default:
           return ResultType.Unknown;

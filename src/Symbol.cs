@@ -358,18 +358,18 @@ namespace Zalrivio.OptiMax
 			{
 				// The library's integer codes map in order onto SymbolType. Any code outside 0..11
 				// also becomes Unknown.
-				case 0: return SymbolType.Unknown;
-				case 1: return SymbolType.IndexSet;
-				case 2: return SymbolType.DataConst;
-				case 3: return SymbolType.DataString;
-				case 4: return SymbolType.DataVect;
-				case 5: return SymbolType.Macro;
-				case 6: return SymbolType.MacroVect;
-				case 7: return SymbolType.PlainVar;
-				case 8: return SymbolType.VarVect;
-				case 9: return SymbolType.Objective;
-				case 10: return SymbolType.PlainCon;
-				case 11: return SymbolType.ConVect;
+				case Mpllib.SYMBOLTYPE_NONE: return SymbolType.Unknown;
+				case Mpllib.SYMBOLTYPE_INDEX: return SymbolType.IndexSet;
+				case Mpllib.SYMBOLTYPE_DATACONST: return SymbolType.DataConst;
+				case Mpllib.SYMBOLTYPE_DATASTRING: return SymbolType.DataString;
+				case Mpllib.SYMBOLTYPE_DATAVECT: return SymbolType.DataVect;
+				case Mpllib.SYMBOLTYPE_MACRO: return SymbolType.Macro;
+				case Mpllib.SYMBOLTYPE_MACROVECT: return SymbolType.MacroVect;
+				case Mpllib.SYMBOLTYPE_PLAINVAR: return SymbolType.PlainVar;
+				case Mpllib.SYMBOLTYPE_VARVECT: return SymbolType.VarVect;
+				case Mpllib.SYMBOLTYPE_OBJECTIVE: return SymbolType.Objective;
+				case Mpllib.SYMBOLTYPE_PLAINCON: return SymbolType.PlainCon;
+				case Mpllib.SYMBOLTYPE_CONVECT: return SymbolType.ConVect;
 				default: return SymbolType.Unknown;
 			}
 		}
