@@ -96,17 +96,17 @@ namespace Zalrivio.OptiMax
             switch (_model.lang)
             {
                 case LanguageType.MPL:
-                    int nAddedDataConstants = Mpllib.ModelAddDataConstant(_hModel, dataName, dataValue);
+                    int constNr = Mpllib.ModelAddDataConstant(_hModel, dataName, dataValue);
                     // 0 from the engine means the add failed. A nonzero result is used directly as
                     // the constant's number.
-                    if (nAddedDataConstants == 0)
+                    if (constNr == 0)
                     {
                         string sCall = "DataConstants.Add('" + dataName + "', value=" + dataValue + ")";
                         _model._handleModelAddError(sCall, "Could not add Data Constant");
                         return null;
                     }
                     
-                    return new DataConstant(nAddedDataConstants, _model);
+                    return new DataConstant(constNr, _model);
                     
                 default: return null;
             }
@@ -135,14 +135,14 @@ namespace Zalrivio.OptiMax
             switch (_model.lang)
             {
                 case LanguageType.MPL:
-                    int nAddedDataConstants = Mpllib.ModelAddDataConstantEx(_hModel, dataName, dataExpr, dataAttr);
-                    if (nAddedDataConstants == 0)
+                    int constNr = Mpllib.ModelAddDataConstantEx(_hModel, dataName, dataExpr, dataAttr);
+                    if (constNr == 0)
                     {
                         string sCall = "DataConstants.Add('" + dataName +"'" +_getDataExprArg(dataExpr) +_getDataAttrArg(dataAttr)+ ")";
                         _model._handleModelAddError(sCall);
                         return null;
                     }
-                    return new DataConstant(nAddedDataConstants, _model);
+                    return new DataConstant(constNr, _model);
                     
                 default: return null;
             }

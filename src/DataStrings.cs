@@ -112,15 +112,15 @@ namespace Zalrivio.OptiMax
             switch (_model.lang)
             {
                 case LanguageType.MPL:
-                    int nAddedDataStrings = Mpllib.ModelAddDataString(_hModel, dataName, dataStr);
-                    if (nAddedDataStrings == 0)
+                    int stringNr = Mpllib.ModelAddDataString(_hModel, dataName, dataStr);
+                    if (stringNr == 0)
                     {
                         // The string value is written without quotes, unlike the name.
                         string sCall = "DataStrings.Add('" + dataName + "', string=" + dataStr + ")";
                         _model._handleModelAddError(sCall, "Could not add Data String");
                         return null;
                     }
-                    return new DataString(nAddedDataStrings, _model);
+                    return new DataString(stringNr, _model);
                     
                 default: return null;
             }
@@ -145,14 +145,14 @@ namespace Zalrivio.OptiMax
             switch (_model.lang)
             {
                 case LanguageType.MPL:
-                    int nAddedDataStrings = Mpllib.ModelAddDataStringEx(_hModel, dataName, dataExpr, dataAttr);
-                    if (nAddedDataStrings == 0)
+                    int stringNr = Mpllib.ModelAddDataStringEx(_hModel, dataName, dataExpr, dataAttr);
+                    if (stringNr == 0)
                     {
                         string sCall = "DataStrings.Add('" + dataName + "'"+ _getDataExprArg(dataExpr) + _getDataAttrArg(dataAttr) + ")";
                         _model._handleModelAddError(sCall);
                         return null;
                     }
-                    return new DataString(nAddedDataStrings, _model);
+                    return new DataString(stringNr, _model);
                     
                 default: return null;
             }

@@ -754,8 +754,8 @@ namespace Zalrivio.OptiMax
 		{
 			// Only the text before the first '[' is kept as the name. A declaration without
 			// brackets is used whole as the name.
-			int spaceIndex = declaration.IndexOf("[");
-			return (spaceIndex < 0 ?  declaration : declaration.Substring(0, spaceIndex));
+			int bracketIndex = declaration.IndexOf("[");
+			return (bracketIndex < 0 ?  declaration : declaration.Substring(0, bracketIndex));
 		}
 
 		#region Add method helpers

@@ -122,8 +122,8 @@ namespace Zalrivio.OptiMax
         {
             // Builds a default name from the next count, for example "c4" when 3 plain constraints
             // exist. That name can clash if "c4" is already in use.
-            var conNr = "c" + (Count + 1).ToString();
-            return Add(conNr, "", "");
+            var conName = "c" + (Count + 1).ToString();
+            return Add(conName, "", "");
         }
         
         /// <summary>

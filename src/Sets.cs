@@ -647,8 +647,8 @@ namespace Zalrivio.OptiMax
 				default:
 					// A list that mixes types, or is of some other type, is reported through the
 					// model's add-error handler, then false is returned.
-					String indexSet = String.Format("{0}.SetElements(elementList)",Name);
-					_model._handleModelAddError(indexSet,"The index element list argument must contain either integer or strings only.");
+					String methodStr = String.Format("{0}.SetElements(elementList)",Name);
+					_model._handleModelAddError(methodStr,"The index element list argument must contain either integer or strings only.");
 					return false;
 			}
 

@@ -66,13 +66,13 @@ namespace Zalrivio.OptiMax
             {
                 // Moves the vector's shared cursor, so this call disturbs any enumeration of the
                 // same vector that is in progress.
-                var vect = Mpllib.VectorMoveFirstPos(_hVector);
-                while (vect == true)
+                var isMore = Mpllib.VectorMoveFirstPos(_hVector);
+                while (isMore)
                 {
                     var tConNr = Mpllib.ConVectorGetConstraintNr(_hVector);
                     // The compare is exact and case-sensitive on the native name.
                     if (conName == Mpllib.ConstraintGetName(_hModel, tConNr)) return new Constraint(tConNr, _model);
-                    vect = Mpllib.VectorMoveNextPos(_hVector);
+                    isMore = Mpllib.VectorMoveNextPos(_hVector);
                 }
                 Utils._invalidCollectIndexStrName(conName, _collectName, "constraint");
                 return null;
@@ -88,7 +88,7 @@ namespace Zalrivio.OptiMax
         {
             // Uses the same native cursor as the name indexer, so nested iteration over one vector
             // is not independent.
-            for (var vect = Mpllib.VectorMoveFirstPos(_hVector); vect == true; vect = Mpllib.VectorMoveNextPos(_hVector))
+            for (var isMore = Mpllib.VectorMoveFirstPos(_hVector); isMore; isMore = Mpllib.VectorMoveNextPos(_hVector))
             {
                 var conNr = Mpllib.ConVectorGetConstraintNr(_hVector);
                 yield return new Constraint(conNr, _model);

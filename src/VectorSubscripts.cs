@@ -396,8 +396,8 @@ namespace Zalrivio.OptiMax {
                 // The list is sized once from the engine. Count later asks the engine again, so
                 // the two can differ if the subscript count changes, and the indexers index the
                 // fixed list.
-                int _subscrCount = Mpllib.VectorGetSubscriptCount(_hVector);
-                for (int i = 0; i < _subscrCount; i++)
+                int subscrCount = Mpllib.VectorGetSubscriptCount(_hVector);
+                for (int i = 0; i < subscrCount; i++)
                 {
                     _subscrList.Add(new VectorSubscript(i + 1, _hVector, _model));
                 }
