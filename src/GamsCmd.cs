@@ -35,15 +35,15 @@ namespace Zalrivio.OptiMax
 		/// </param>
 
 		public void RunGams( String args, StringBuilder logText) {
-			Process GDX = new Process();
-			GDX.StartInfo.FileName = _gamsPath;
-			GDX.StartInfo.Arguments = args;
-			GDX.StartInfo.RedirectStandardOutput = true;
-			GDX.StartInfo.UseShellExecute = false;
-			GDX.Start();
+			Process gams = new Process();
+			gams.StartInfo.FileName = _gamsPath;
+			gams.StartInfo.Arguments = args;
+			gams.StartInfo.RedirectStandardOutput = true;
+			gams.StartInfo.UseShellExecute = false;
+			gams.Start();
 			// Reads standard output until GAMS closes it, so this call blocks while GAMS runs.
-			String logOut = GDX.StandardOutput.ReadToEnd();
-			GDX.Close();
+			String logOut = gams.StandardOutput.ReadToEnd();
+			gams.Close();
 
 			logText.Append( logOut);
 		}

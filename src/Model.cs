@@ -1258,7 +1258,7 @@ namespace Zalrivio.OptiMax
       // Only the bare file name is kept and ".gdx" is added, so the file is looked up relative to
       // the current directory. For example, "C:\m\trans.gms" becomes "trans.gdx".
       string gdxFilename = Path.GetFileNameWithoutExtension(modelFilename) + ".gdx";
-      string errMsg;
+      string dllVersion;
       int symbolsCount, uelsCount;
       string symbolName;
       int symbolDimension, symbolType;
@@ -1269,9 +1269,8 @@ namespace Zalrivio.OptiMax
       GamsGdx gdx = new GamsGdx();
 
       int retVal;
-      // The out string here receives the DLL version text, which is logged, not an error.
-      retVal = gdx.GdxDllVersion(out errMsg);
-      logText.Append(@"DLL=" + errMsg + "\r\n");
+      retVal = gdx.GdxDllVersion(out dllVersion);
+      logText.Append(@"DLL=" + dllVersion + "\r\n");
 
       retVal = gdx.GdxOpenRead(gdxFilename);
       logText.Append(@"file=" + gdxFilename + "\r\n");
@@ -1281,11 +1280,11 @@ namespace Zalrivio.OptiMax
       gdx.GdxSystemInfo(out symbolsCount, out uelsCount);
       logText.Append(@"symbols=" + symbolsCount + @" uels=" + uelsCount + "\r\n");
 
-      string[] indicies;
+      string[] indices;
       double[] values;
 
       // Receive buffers of 10 slots, reused for every record of every symbol.
-      indicies = new string[10];
+      indices = new string[10];
       values = new double[10];
       int dimFr = 0;
       int dataErr;
@@ -1311,11 +1310,11 @@ namespace Zalrivio.OptiMax
             // looped; the loop ends when that call returns false.
             dataErr = gdx.GdxDataReadStrStart(i, out dataRead);
 
-            while (gdx.GdxDataReadStr(indicies, values, ref dimFr))
+            while (gdx.GdxDataReadStr(indices, values, ref dimFr))
             {
               // Only the first index of each record is taken, so every set is loaded as
               // one-dimensional.
-              tmpIndexSet.Elements.Add(indicies[0]);
+              tmpIndexSet.Elements.Add(indices[0]);
             }
             // The set is registered as a symbol only after all its elements are added, so the
             // element count is final.
@@ -1327,7 +1326,7 @@ namespace Zalrivio.OptiMax
             {
             }
             dataErr = gdx.GdxDataReadStrStart(i, out dataRead); // read first line
-            while (gdx.GdxDataReadStr(indicies, values, ref dimFr))
+            while (gdx.GdxDataReadStr(indices, values, ref dimFr))
             {
               for (j = 0; j < symbolDimension; j++)
               {
@@ -1340,7 +1339,7 @@ namespace Zalrivio.OptiMax
             {
             }
             dataErr = gdx.GdxDataReadStrStart(i, out dataRead); // read first line
-            while (gdx.GdxDataReadStr(indicies, values, ref dimFr))
+            while (gdx.GdxDataReadStr(indices, values, ref dimFr))
             {
               for (j = 0; j <symbolDimension; j++)
               {
@@ -1353,7 +1352,7 @@ namespace Zalrivio.OptiMax
             {
             }
             dataErr = gdx.GdxDataReadStrStart(i, out dataRead); // read first line
-            while (gdx.GdxDataReadStr(indicies, values, ref dimFr))
+            while (gdx.GdxDataReadStr(indices, values, ref dimFr))
             {
               for (j = 0; j < symbolDimension; j++)
               {
