@@ -373,15 +373,13 @@ namespace Zalrivio.OptiMax
 
         }
 
-        private string getVectorName(string vectDecl)
+        private string _getVectorName(string vectDecl)
         {
             // The name is the text before the first "[", or the whole declaration if there is
             // none. For example, "cap[i]" gives "cap".
             var len = vectDecl.IndexOf("[");
 
-            var res = len < 0 ? vectDecl : vectDecl.Substring(0, len);
-
-            return res;
+            return len < 0 ? vectDecl : vectDecl.Substring(0, len);
         }
 
         private string _getConAttrArg(string conAttr)
@@ -414,7 +412,7 @@ namespace Zalrivio.OptiMax
                     return new ConstraintVector(vectorNr, _model);
                     
                 default:
-                    var name = getVectorName(conDecl);
+                    var name = _getVectorName(conDecl);
                     // The local vector number is its 1-based position after appending. It stays
                     // valid only while nothing is removed.
                     var nRealCount = Count + 1;

@@ -45,9 +45,8 @@ namespace Zalrivio.OptiMax {
             // The vector name is the declaration text before the first '['; a declaration with no
             // '[' is used whole. Example: "x[i,j]" gives "x".
             int subscPos = vectDecl.IndexOf("[");
-            string vectName = (subscPos < 0) ? 
+            return (subscPos < 0) ? 
                 vectDecl : vectDecl.Substring(0,subscPos);
-            return vectName;
         }
 
         private string _getVarTypeArg(VariableType varType)
