@@ -38,7 +38,7 @@ namespace Zalrivio.OptiMax
 
             // Reads and discards the first output block, so the first AmplCommand call does not
             // pick up startup text as its own output.
-            int result = _amplRun.Output(out kind, out msg, out len);
+            _amplRun.Output(out kind, out msg, out len);
         }
 
         //OptiMax:private
@@ -49,10 +49,7 @@ namespace Zalrivio.OptiMax
         /// </summary>
         private string GetResKindLenStr(int result, string kind, long len)
         {
-            string logString =
-                "    [res=" + result + ", kind=" +
-                kind + ", len=" + len + "]";
-            return logString;
+            return "    [res=" + result + ", kind=" + kind + ", len=" + len + "]";
         }
 
         /// <summary>

@@ -74,13 +74,13 @@ namespace Zalrivio.OptiMax
         {
             // Both pointers start at zero, so a pointer the native call leaves unset turns into a
             // null string rather than stray memory.
-            IntPtr _kind = IntPtr.Zero, _msg = IntPtr.Zero;
+            IntPtr kindPtr = IntPtr.Zero, msgPtr = IntPtr.Zero;
             len = 0;
-            int result = ampl_output(_hPipe, ref _kind, ref _msg, ref len);
+            int result = ampl_output(_hPipe, ref kindPtr, ref msgPtr, ref len);
             // The native side owns the returned buffers; they are copied into managed strings
             // right away.
-            kind = Marshal.PtrToStringAnsi(_kind);
-            msg = Marshal.PtrToStringAnsi(_msg);
+            kind = Marshal.PtrToStringAnsi(kindPtr);
+            msg = Marshal.PtrToStringAnsi(msgPtr);
             return result;
         }
 
@@ -99,7 +99,7 @@ namespace Zalrivio.OptiMax
         {
             // The native return value is ignored, and the method reports 2 (output available)
             // every time. This makes callers always read at least one output block.
-            long result = ampl_command(_hPipe, cmd);
+            ampl_command(_hPipe, cmd);
             // Returning 2 rather than the native value keeps the read loop in AmplCmd running at
             // least once after each command.
             return 2;

@@ -34,7 +34,7 @@ namespace Zalrivio.OptiMax
 
 
 		/// <summary>
-		/// MatrixArgNotValidTypeExceptionkException constructor for when an exception is thrown by a .NET method.
+		/// MatrixArgNotValidTypeException constructor for when an exception is thrown by a .NET method.
 		/// </summary>
 		/// <param name="argPos">
 		/// argPos is a string containing the ordinal number of the argument in the MpdMatrix constructor argument matrix that is not of the correct type.
