@@ -506,15 +506,15 @@ namespace Zalrivio.OptiMax
                     // Loops Count times, chaining each symbol number into the next call. A
                     // non-positive result skips that step, and the next call then starts again
                     // from zero or below.
-                    for (int i = 0, x = 0, cnt = Count; i < cnt; i++)
+                    for (int i = 0, symbolNr = 0, cnt = Count; i < cnt; i++)
                     {
-                        x = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.ConVect, x);
-                        if (x <= 0) continue;
+                        symbolNr = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.ConVect, symbolNr);
+                        if (symbolNr <= 0) continue;
 
                         // Converts the symbol table number into the per-type vector number that
                         // ConstraintVector expects.
-                        int n = Mpllib.SymbolGetTableTypeNr(_hModel, x);
-                        yield return new ConstraintVector(n, _model);
+                        int vectorNr = Mpllib.SymbolGetTableTypeNr(_hModel, symbolNr);
+                        yield return new ConstraintVector(vectorNr, _model);
                     }
                     break;
                 default:

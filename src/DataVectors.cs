@@ -128,15 +128,15 @@ namespace Zalrivio.OptiMax
 			switch (_lang)
 			{
 				case LanguageType.MPL:
-					// Each native step starts from the previous symbol handle, and the walk starts
+					// Each native step starts from the previous symbol number, and the walk starts
 					// from 0. The loop runs Count times, so the count is read again on each pass.
-					int nextSymbolHandle = 0;
+					int symbolNr = 0;
 					for (int k = 0; k < this.Count; k++)
 					{
-						nextSymbolHandle = Mpllib.SymbolGetNextSymbol(this._hModel, ST_DATAVECTOR, nextSymbolHandle);
-						// The symbol handle is turned into the type number that the DataVector
+						symbolNr = Mpllib.SymbolGetNextSymbol(this._hModel, ST_DATAVECTOR, symbolNr);
+						// The symbol number is turned into the type number that the DataVector
 						// constructor expects.
-						int typeNr = Mpllib.SymbolGetTableTypeNr(this._hModel, nextSymbolHandle);
+						int typeNr = Mpllib.SymbolGetTableTypeNr(this._hModel, symbolNr);
 						yield return new DataVector(typeNr, this._model);
 					}
 					break;
@@ -189,10 +189,10 @@ namespace Zalrivio.OptiMax
 				case LanguageType.MPL:
 
 					// add the data vector to MPL
-					int dataHandle = Mpllib.ModelAddDataVectorEx(_hModel, dataDecl, dataExpr, dataAttr, (int)dataType);
+					int dataVectNr = Mpllib.ModelAddDataVectorEx(_hModel, dataDecl, dataExpr, dataAttr, (int)dataType);
 					// A zero handle means the native library rejected the declaration. The call is
 					// reported with its arguments, and null is returned instead of a vector.
-					if (dataHandle == 0)
+					if (dataVectNr == 0)
 					{
 						// The expression in the error text is shortened to 40 characters by the
 						// helper, so long element lists stay readable.
@@ -201,7 +201,7 @@ namespace Zalrivio.OptiMax
 						return null;
 					}
 
-					return new DataVector(dataHandle, _model);
+					return new DataVector(dataVectNr, _model);
 
 				default:
 					// add the data vector to the .NET collection
@@ -232,7 +232,7 @@ namespace Zalrivio.OptiMax
 			}
 
 			// add the data vector to MPL
-			int dataHandle;
+			int dataVectNr;
 			// Sparse and Random types are split into parallel subscript and value arrays before
 			// the native call. Every other type, including Unknown, sends the array as dense
 			// values.
@@ -244,23 +244,23 @@ namespace Zalrivio.OptiMax
 				// The returned count is the number of subscript/value entries, not the input
 				// length, and it is what the native call is told to read.
 				int count = Utils._convertToSparseArrays(dataDecl, dataValues, out subscripts, out rawValues);
-				dataHandle = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
+				dataVectNr = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
 			}
 			else
 			{
 				// The dense call receives the full array length, so every element is passed as a
 				// value.
-				dataHandle = Mpllib.ModelAddDataVectorDenseEx(_hModel, dataDecl, dataValues, dataValues.Length, dataAttr, (int)dataType);
+				dataVectNr = Mpllib.ModelAddDataVectorDenseEx(_hModel, dataDecl, dataValues, dataValues.Length, dataAttr, (int)dataType);
 			}
 
-			if (dataHandle == 0)
+			if (dataVectNr == 0)
 			{
 				string callInfo = string.Format("DataVectors.Add('{0}', dataValues{1}{2})", dataDecl, _getDataAttrArg(dataAttr), _getDataTypeArg(dataType));
 				_model._handleModelAddError(callInfo);
 				return null;
 			}
 
-			return new DataVector(dataHandle, _model);
+			return new DataVector(dataVectNr, _model);
 		}
 		public DataVector Add(string dataDecl, double[] dataValues, string dataAttr) { return this.Add(dataDecl, dataValues, dataAttr, DataType.Unknown); }
 		public DataVector Add(string dataDecl, double[] dataValues, DataType dataType) { return this.Add(dataDecl, dataValues, "", dataType); }
@@ -281,14 +281,14 @@ namespace Zalrivio.OptiMax
 			}
 
 			// add the data vector to MPL
-			int dataHandle;
+			int dataVectNr;
 			if (dataType == DataType.Sparse || dataType == DataType.Random)
 			{
 				// use the two array version of ModelAddDataVectorSparse
 				int[] subscripts;
 				double[] rawValues;
 				int count = Utils._convertToSparseArrays(dataDecl, dataValues, out subscripts, out rawValues);
-				dataHandle = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
+				dataVectNr = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
 			}
 			else
 			{
@@ -296,17 +296,17 @@ namespace Zalrivio.OptiMax
 				// length still comes from the original int array, which holds the same number of
 				// elements.
 				double[] doubleValues = Utils._convertToDoubleArray(dataValues);
-				dataHandle = Mpllib.ModelAddDataVectorDenseEx(_hModel, dataDecl, doubleValues, dataValues.Length, dataAttr, (int)dataType);
+				dataVectNr = Mpllib.ModelAddDataVectorDenseEx(_hModel, dataDecl, doubleValues, dataValues.Length, dataAttr, (int)dataType);
 			}
 
-			if (dataHandle == 0)
+			if (dataVectNr == 0)
 			{
 				string callInfo = string.Format("DataVectors.Add('{0}', dataValues{1}{2})", dataDecl, _getDataAttrArg(dataAttr), _getDataTypeArg(dataType));
 				_model._handleModelAddError(callInfo);
 				return null;
 			}
 
-			return new DataVector(dataHandle, _model);
+			return new DataVector(dataVectNr, _model);
 		}
 		public DataVector Add(string dataDecl, int[] dataValues, string dataAttr) { return this.Add(dataDecl, dataValues, dataAttr, DataType.Unknown); }
 		public DataVector Add(string dataDecl, int[] dataValues, DataType dataType) { return this.Add(dataDecl, dataValues, "", dataType); }
@@ -328,16 +328,16 @@ namespace Zalrivio.OptiMax
 			}
 
 			// add the data vector to MPL
-			int dataHandle = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, dataValues, dataValues.Length, dataAttr, (int)dataType);
+			int dataVectNr = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, dataValues, dataValues.Length, dataAttr, (int)dataType);
 
-			if (dataHandle == 0)
+			if (dataVectNr == 0)
 			{
 				string callInfo = string.Format("DataVectors.Add('{0}', subscripts, data=SPARSE{1}{2})", dataDecl, _getDataAttrArg(dataAttr), _getDataTypeArg(dataType));
 				_model._handleModelAddError(callInfo);
 				return null;
 			}
 
-			return new DataVector(dataHandle, _model);
+			return new DataVector(dataVectNr, _model);
 		}
 		/// <summary>
 		/// When subscripts are given explicitly, the short overloads default to Sparse rather than
@@ -545,22 +545,22 @@ namespace Zalrivio.OptiMax
 			}
 
 			// add the data vector to MPL
-			int dataHandle;
+			int dataVectNr;
 
 			// use the two array version of ModelAddDataVectorSparse
 			int[] subscripts;
 			double[] rawValues;
 			int count = Utils._convertToSparseArrays(dataDecl, dataValues, out subscripts, out rawValues);
-			dataHandle = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
+			dataVectNr = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
 
-			if (dataHandle == 0)
+			if (dataVectNr == 0)
 			{
 				string callInfo = string.Format("DataVectors.AddSparse('{0}', dataValues{1}{2})", dataDecl, _getDataAttrArg(dataAttr), _getDataTypeArg(dataType));
 				_model._handleModelAddError(callInfo);
 				return null;
 			}
 
-			return new DataVector(dataHandle, _model);
+			return new DataVector(dataVectNr, _model);
 		}
 		public DataVector AddSparse(string dataDecl, double[] dataValues, string dataAttr) { return this.AddSparse(dataDecl, dataValues, dataAttr, DataType.Sparse); }
 		public DataVector AddSparse(string dataDecl, double[] dataValues, DataType dataType) { return this.AddSparse(dataDecl, dataValues, "", dataType); }
@@ -581,21 +581,21 @@ namespace Zalrivio.OptiMax
 			}
 
 			// add the data vector to MPL
-			int dataHandle;
+			int dataVectNr;
 
 			// use the two array version of ModelAddDataVectorSparse
 			int[] subscripts;
 			double[] rawValues;
 			int count = Utils._convertToSparseArrays(dataDecl, dataValues, out subscripts, out rawValues);
-			dataHandle = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
-			if (dataHandle == 0)
+			dataVectNr = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
+			if (dataVectNr == 0)
 			{
 				string callInfo = string.Format("DataVectors.AddSparse('{0}', dataValues{1}{2})", dataDecl, _getDataAttrArg(dataAttr), _getDataTypeArg(dataType));
 				_model._handleModelAddError(callInfo);
 				return null;
 			}
 
-			return new DataVector(dataHandle, _model);
+			return new DataVector(dataVectNr, _model);
 		}
 		public DataVector AddSparse(string dataDecl, int[] dataValues, string dataAttr) { return this.AddSparse(dataDecl, dataValues, dataAttr, DataType.Sparse); }
 		public DataVector AddSparse(string dataDecl, int[] dataValues, DataType dataType) { return this.AddSparse(dataDecl, dataValues, "", dataType); }
@@ -632,15 +632,15 @@ namespace Zalrivio.OptiMax
 			{
 				return this.Add(dataDecl, dataValues, dataAttr, dataType);
 			}
-			int dataHandle;
-			dataHandle = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
+			int dataVectNr;
+			dataVectNr = Mpllib.ModelAddDataVectorSparseEx(_hModel, dataDecl, subscripts, rawValues, count, dataAttr, (int)dataType);
 
-			if (dataHandle == 0)
+			if (dataVectNr == 0)
 			{
 				_model._handleModelAddError(callInfo);
 				return null;
 			}
-			return new DataVector(dataHandle, _model);
+			return new DataVector(dataVectNr, _model);
 		}
 		public DataVector AddSparse(string dataDecl, IEnumerable dataValues, string dataAttr) { return this.AddSparse(dataDecl, dataValues, dataAttr, DataType.Sparse); }
 		public DataVector AddSparse(string dataDecl, IEnumerable dataValues, DataType dataType) { return this.AddSparse(dataDecl, dataValues, "", dataType); }
@@ -711,11 +711,11 @@ namespace Zalrivio.OptiMax
 			int elementsCount = Utils._getElementListCountValueType(dataValues, out valueElementType, out elementsListIsJagged);
 			int indexDeclCount = Utils._getDeclarationIndexCount(dataDecl);
 
-			int dataHandle = 0;
+			int dataVectNr = 0;
 			// add the data assuming the value type determined from the list depicts the list
 			if (elementsCount == 0)
 			{
-				dataHandle = Mpllib.ModelAddDataVectorEx(this._hModel, dataDecl, "", dataAttr, (int)dataType);
+				dataVectNr = Mpllib.ModelAddDataVectorEx(this._hModel, dataDecl, "", dataAttr, (int)dataType);
 			}
 			else if ((valueElementType == DataValueType.Integer) || (valueElementType == DataValueType.Float))
 			{
@@ -723,7 +723,7 @@ namespace Zalrivio.OptiMax
 				// count from the declaration tells the merge how many subscripts belong to each
 				// value.
 				string dataExpr = "[" + Utils._mergeSubscriptsToDataString(subscripts, dataValues, indexDeclCount) + "]";
-				dataHandle = Mpllib.ModelAddDataVectorEx(this._hModel, dataDecl, dataExpr, dataAttr, (int)dataType);
+				dataVectNr = Mpllib.ModelAddDataVectorEx(this._hModel, dataDecl, dataExpr, dataAttr, (int)dataType);
 			}
 			else
 			{
@@ -734,13 +734,13 @@ namespace Zalrivio.OptiMax
 				return null;
 			}
 
-			if (dataHandle == 0)
+			if (dataVectNr == 0)
 			{
 				this._model._handleModelAddError(callInfo);
 				return null;
 			}
 
-			return new DataVector(dataHandle, this._model);
+			return new DataVector(dataVectNr, this._model);
 		}
 		public DataVector AddSparse(string dataDecl, IEnumerable subscripts, IEnumerable dataValues, string dataAttr) { return this.AddSparse(dataDecl, subscripts, dataValues, dataAttr, DataType.Sparse); }
 		public DataVector AddSparse(string dataDecl, IEnumerable subscripts, IEnumerable dataValues, DataType dataType) { return this.AddSparse(dataDecl, subscripts, dataValues, "", dataType); }
@@ -895,7 +895,7 @@ namespace Zalrivio.OptiMax
 		private IntPtr       _hModel;
 		private int          _wrapPos;
 		private LanguageType _lang;
-		private const int    ST_DATAVECTOR = 4;
+		private const int    ST_DATAVECTOR = Mpllib.SYMBOLTYPE_DATAVECT;
 
 		private List<DataVector> _list;
 

@@ -104,15 +104,15 @@ namespace Zalrivio.OptiMax
     {
       switch (_lang) {
       case LanguageType.MPL:
-        int hIndexSet = Mpllib.ModelAddIndexSetEx(_hModel, indexDecl, indexValues, indexAttr, (int)indexType);
-        if (hIndexSet == 0) 
+        int indexNr = Mpllib.ModelAddIndexSetEx(_hModel, indexDecl, indexValues, indexAttr, (int)indexType);
+        if (indexNr == 0) 
         {
           string msg = string.Format("IndexSets.Add('{0}'{1}{2}{3})", indexDecl, 
             _getIndexValuesArg(indexValues), _getIndexAttrArg(indexAttr), _getIndexTypeArg(indexType));
           _model._handleModelAddError(msg);
           return null;
         }
-        return new IndexSet(hIndexSet, _model);
+        return new IndexSet(indexNr, _model);
 
       // Non-MPL models only record the set locally, with a 1-based row one past the current count;
       // indexValues and indexAttr are not stored on this path.
@@ -157,15 +157,15 @@ namespace Zalrivio.OptiMax
     /// </summary>
     public IndexSet Add(string indexDecl, int loRange, int hiRange, string indexAttr, IndexType indexType) 
     {
-      int hIndexSet = Mpllib.ModelAddIndexNumRangeEx(_hModel, indexDecl, loRange, hiRange, indexAttr, (int)indexType);
-      if (hIndexSet == 0) 
+      int indexNr = Mpllib.ModelAddIndexNumRangeEx(_hModel, indexDecl, loRange, hiRange, indexAttr, (int)indexType);
+      if (indexNr == 0) 
       {
         string msg = string.Format("IndexSet.Add('{0}', lo={1}, hi={2}{3}{4})", indexDecl, loRange, hiRange,
           _getIndexAttrArg(indexAttr), _getIndexTypeArg(indexType));
         _model._handleModelAddError(msg);
         return null;
       }
-      return new IndexSet(hIndexSet, _model);
+      return new IndexSet(indexNr, _model);
     }
 
     public IndexSet Add(string indexDecl, int loRange, int hiRange, string indexAttr)
@@ -185,15 +185,15 @@ namespace Zalrivio.OptiMax
 
     public IndexSet Add(string indexDecl, string prefixStr, int loRange, int hiRange, string indexAttr, IndexType indexType) 
     {
-      int hIndexSet = Mpllib.ModelAddIndexNameRangeEx(_hModel, indexDecl, prefixStr, loRange, hiRange, indexAttr, (int)indexType);
-      if (hIndexSet == 0) 
+      int indexNr = Mpllib.ModelAddIndexNameRangeEx(_hModel, indexDecl, prefixStr, loRange, hiRange, indexAttr, (int)indexType);
+      if (indexNr == 0) 
       {
         string msg = string.Format("IndexSet.Add('{0}', prefix={1}, lo={2}, hi={3}{4}{5})", indexDecl,
           prefixStr, loRange, hiRange, _getIndexAttrArg(indexAttr), _getIndexTypeArg(indexType));
         _model._handleModelAddError(msg);
         return null;
       }
-      return new IndexSet(hIndexSet, _model);
+      return new IndexSet(indexNr, _model);
     }
 
     public IndexSet Add(string indexDecl, string prefixName, int loRange, int hiRange, string indexAttr)
@@ -217,14 +217,14 @@ namespace Zalrivio.OptiMax
     public IndexSet Add(string indexDecl, int[] numValues, string indexAttr, IndexType indexType) 
     {
       // Variable type equivalent:   int[] = { value1, value2, value3, ..., valueN }.
-      int hIndexSet = Mpllib.ModelAddIndexNumSetEx(_hModel, indexDecl, numValues, numValues.Length, indexAttr, (int)indexType);
-      if (hIndexSet == 0) 
+      int indexNr = Mpllib.ModelAddIndexNumSetEx(_hModel, indexDecl, numValues, numValues.Length, indexAttr, (int)indexType);
+      if (indexNr == 0) 
       {
         string msg = string.Format("IndexSet.Add('{0}', numValues{1}{2})", indexDecl, _getIndexAttrArg(indexAttr), _getIndexTypeArg(indexType));
         _model._handleModelAddError(msg);
         return null;
       }
-      return new IndexSet(hIndexSet, _model);
+      return new IndexSet(indexNr, _model);
     }
 
     public IndexSet Add(string indexDecl, int[] numValues, string indexAttr)
@@ -272,14 +272,14 @@ namespace Zalrivio.OptiMax
       // Remove last ',' plus any preceeding return char...
       string sbVal = Utils._removeLastReturnComma(sb);
       {
-        int hIndexSet = Mpllib.ModelAddIndexNameSetStrEx(_hModel, indexDecl, sbVal, nameValues.Length, indexAttr, (int)indexType);
-        if (hIndexSet == 0) 
+        int indexNr = Mpllib.ModelAddIndexNameSetStrEx(_hModel, indexDecl, sbVal, nameValues.Length, indexAttr, (int)indexType);
+        if (indexNr == 0) 
         {
           string msg = string.Format("IndexSet.Add('{0}', nameValues{1}{2})", indexDecl, _getIndexAttrArg(indexAttr), _getIndexTypeArg(indexType));
           _model._handleModelAddError(msg);
           return null;
         }
-        return new IndexSet(hIndexSet, _model);
+        return new IndexSet(indexNr, _model);
       }
     }
 
@@ -539,14 +539,14 @@ namespace Zalrivio.OptiMax
     /// </summary>
     public int Locate(string indexName) 
     {
-      int hIndexSet;
+      int indexNr;
       switch (_lang)
       {
       case LanguageType.MPL: 
-        hIndexSet = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, indexName, (int)SymbolType.IndexSet);
-        if (hIndexSet <= 0)
+        indexNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, indexName, (int)SymbolType.IndexSet);
+        if (indexNr <= 0)
           return 0;
-        return hIndexSet;
+        return indexNr;
       default:
         for (int i = 0; i < this.Count; i++) 
         {

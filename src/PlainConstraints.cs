@@ -177,15 +177,15 @@ namespace Zalrivio.OptiMax
         //OptiMax:public
         IEnumerator IEnumerable.GetEnumerator()
         {
-            int sn = 0;
+            int symbolNr = 0;
             var count = Count;
             for (int i = 0; i < count; i++)
             {
-                // sn starts at 0, so the first call returns the first constraint symbol, and each
-                // later call continues from the previous one.
-                sn = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.PlainCon, sn);
+                // symbolNr starts at 0, so the first call returns the first constraint symbol, and
+                // each later call continues from the previous one.
+                symbolNr = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.PlainCon, symbolNr);
                 // Converts the symbol to its constraint number in the model table.
-                var conNr = Mpllib.SymbolGetTableTypeNr(_hModel, sn);
+                var conNr = Mpllib.SymbolGetTableTypeNr(_hModel, symbolNr);
                 yield return new Constraint(conNr, _model);
             }
         }

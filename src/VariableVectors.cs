@@ -107,11 +107,11 @@ namespace Zalrivio.OptiMax {
             switch (_lang)
             {
                 case LanguageType.MPL :
-                    int hVect = Mpllib.ModelAddVariableVectorEx(_hModel, varDecl, varAttr,
+                    int varVectNr = Mpllib.ModelAddVariableVectorEx(_hModel, varDecl, varAttr,
                                     (int)varType);
                     // A zero handle means the engine rejected the declaration. The error goes to
                     // the model's handler and null is returned, so callers must check for null.
-                    if (hVect == 0)
+                    if (varVectNr == 0)
                     {
                         string calling = string.Format("VariableVectors.Add('{0}'{1}{2})",
                             varDecl,
@@ -122,7 +122,7 @@ namespace Zalrivio.OptiMax {
                    }
                     else
                     {
-                        return new VariableVector(hVect, _model);
+                        return new VariableVector(varVectNr, _model);
                    }
                 default:
                     string    vectorName = this._getVectorName(varDecl);
@@ -192,11 +192,11 @@ namespace Zalrivio.OptiMax {
                 switch (_lang)
                 {
                     case LanguageType.MPL:
-                        int hVect = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varVectName, 
+                        int varVectNr = Mpllib.ModelGetTypeNrBySymbolNameType(_hModel, varVectName, 
                             (int)SymbolType.VarVect);
                         Utils._validateCollectIndexStrName
-                            (varVectName, "VariableVectors", "variable vector", hVect > 0);
-                        varVect= new VariableVector(hVect, _model);
+                            (varVectName, "VariableVectors", "variable vector", varVectNr > 0);
+                        varVect= new VariableVector(varVectNr, _model);
                         break;
                     default :
                         // Unlike the MPL branch, a missing local name gives null here rather than
@@ -221,23 +221,23 @@ namespace Zalrivio.OptiMax {
             
             if (_lang == LanguageType.MPL)
             {
-                int nVect = 0;
+                int symbolNr = 0;
                 int vectCount = this.Count;
                 // The loop runs Count times and advances a symbol cursor each pass. A non-positive
                 // cursor skips that pass without yielding, so fewer than Count items can come out.
                 for (int i = 0; i < vectCount; i++)
                 {
-                    nVect = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.VarVect, nVect);
-                    if (nVect <= 0) continue;
-                    int hVect = Mpllib.SymbolGetTableTypeNr(_hModel, nVect);
-                    yield return new VariableVector(hVect, _model);
+                    symbolNr = Mpllib.SymbolGetNextSymbol(_hModel, (int)SymbolType.VarVect, symbolNr);
+                    if (symbolNr <= 0) continue;
+                    int varVectNr = Mpllib.SymbolGetTableTypeNr(_hModel, symbolNr);
+                    yield return new VariableVector(varVectNr, _model);
                 }
             }
             else
             {
-                for (int nVect = 0; nVect < this.Count; nVect++)
+                for (int i = 0; i < this.Count; i++)
                 {
-                    yield return _list[nVect];
+                    yield return _list[i];
                 }
             }
         }
