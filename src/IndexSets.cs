@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 
-using Zalrivio;
 
 namespace Zalrivio.OptiMax
 {

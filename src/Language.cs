@@ -1,6 +1,5 @@
 using System;
 
-using Zalrivio;
 
 namespace Zalrivio.OptiMax
 {

@@ -1,4 +1,3 @@
-using Zalrivio.OptiMax;
 using System;
 using System.Collections;
 using System.Text;
