@@ -165,7 +165,7 @@ namespace Zalrivio.OptiMax {
             }
         } // MPL language Options.Changed by index name.
         #endregion
-        #region 1. Standard Interface IEnumerable public overload methods
+        #region Standard Interface IEnumerable public overload methods
         IEnumerator IEnumerable.GetEnumerator() {
             int optionCount = Mpllib.GetOptionCount(_hMpl);
             for (int i = 0; i < optionCount; i++) {
@@ -175,7 +175,7 @@ namespace Zalrivio.OptiMax {
             }
         }
         #endregion
-        #region 2. Standard .NET public overridden methods
+        #region Standard .NET public overridden methods
         public override string ToString() {
             if (Count == 0)
                 return "No MPL Changed Options defined";
@@ -238,7 +238,7 @@ namespace Zalrivio.OptiMax {
             }
         }
         #endregion
-        #region 1. Standard Interface IEnumerable public overload methods
+        #region Standard Interface IEnumerable public overload methods
         IEnumerator IEnumerable.GetEnumerator() {
             // Count is re-read from the library on every iteration. Options added or removed
             // during enumeration change how far the loop goes.
@@ -248,7 +248,7 @@ namespace Zalrivio.OptiMax {
             }
         }
         #endregion
-        #region 2. Standard .NET public overridden methods
+        #region Standard .NET public overridden methods
         public override string ToString() {
             if (Count == 0)
                 return "No MPL Options defined";

@@ -52,7 +52,7 @@ namespace Zalrivio.OptiMax {
         }
         #endregion
 
-        #region 2. Standard .NET public overridden methods
+        #region Standard .NET public overridden methods
         public override string ToString() {
             if (Name.Length == 0)
                 return "No Objective defined";
@@ -173,13 +173,13 @@ namespace Zalrivio.OptiMax {
             }
         }
         #endregion
-        #region 1. Standard Interface IEnumerable public overload methods
+        #region Standard Interface IEnumerable public overload methods
         IEnumerator IEnumerable.GetEnumerator() {
             for (int i = 0; i < Count; i++)
                 yield return new Objective(i + 1, _model);
         }
         #endregion
-        #region 2. Standard .NET public overridden methods
+        #region Standard .NET public overridden methods
         public override string ToString() {
             if (Count == 0)
                 return "No Objectives defined";

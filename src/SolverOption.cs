@@ -122,7 +122,7 @@ namespace Zalrivio.OptiMax {
             }
         } // Solver.Options.Changed by index name.
         #endregion
-        #region 1. Standard Interface IEnumerable public overload methods
+        #region Standard Interface IEnumerable public overload methods
         IEnumerator IEnumerable.GetEnumerator() {
             int optionCount = Mpllib.SolverGetOptionCount(_hSolver);
             for (int i = 0; i < optionCount; i++) {
@@ -132,7 +132,7 @@ namespace Zalrivio.OptiMax {
             }
         }
         #endregion
-        #region 2. Standard .NET public overridden methods
+        #region Standard .NET public overridden methods
         public override string ToString() {
             // This message uses the solver's current name, while the index error messages use the
             // name captured in the constructor.
